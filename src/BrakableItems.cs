@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public partial class BrakableItems : MonoBehaviour {
+
+	Rigidbody carObj;
+	bool iscolling;
+	// Use this for initialization
+	void Start () {
+		carObj = GetComponent<Rigidbody>();
+		carPosition = transform.position;
+		
+	}
+
+	private void OnCollisionEnter(Collision collision)
+	{
+
+		// Checking the root tag lets any child collider of the player trigger this. iscolling
+		// blocks repeats until Reposition runs.
+		if(!iscolling && collision.transform.root.CompareTag("Player") ){
+
+			Invoke("HideObjects1",5f);
+			iscolling = true;
+		}
+	}
+	
+ 
+
+	public void HideObjects1(){
+	
+		// Full cycle: hidden 5 seconds after the hit, restored 10 seconds later at its start
+		// position.
+		Invoke("Reposition",10f);
+	
+		gameObject.SetActive(false);
+		
+	}
+
+	public void Reposition(){
+
+		transform.position = carPosition;
+		gameObject.SetActive(true);
+		iscolling = false;
+
+	}
+}

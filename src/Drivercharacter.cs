@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using UnityStandardAssets.Utility;
+using Random = UnityEngine.Random;
+
+/// <summary>
+/// Empty component that adds no behaviour of its own.
+/// </summary>
+public class Drivercharacter : MonoBehaviour
+{
+    
+
+}

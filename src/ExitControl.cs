@@ -1,0 +1,66 @@
+using UnityEngine;
+
+public class ExitControl : MonoBehaviour {
+
+	private int val;
+	public GameObject exitbox;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// Escape also fires for the Android back button. It opens the confirmation box rather than
+		// quitting.
+		if (Input.GetKeyUp (KeyCode.Escape)) {
+            exit();
+
+        }
+	}
+	public void exit ()
+	{
+        
+		print ("exit");
+		
+		// Integer Random.Range excludes the upper bound, so val is 1 to 4.
+		val = Random.Range(1, 5);
+		if (val == 1)
+		{
+			exitbox.GetComponent<UIButton> ().normalSprite = "1e";
+		}
+		else if (val == 2)
+		{
+			exitbox.GetComponent<UIButton> ().normalSprite = "2e";
+		}
+		else if (val == 3)
+		{
+			exitbox.GetComponent<UIButton> ().normalSprite = "3e";
+		}
+		else if (val == 4)
+		{
+			exitbox.GetComponent<UIButton> ().normalSprite = "4e";
+		}
+		else if (val == 5)
+		{
+			exitbox.GetComponent<UIButton> ().normalSprite = "5e";
+		}
+		exitbox.SetActive (true);
+
+
+	}
+
+	public void yes()
+	{
+		Application.Quit ();
+	}
+	public void No()
+	{
+		exitbox.SetActive (false);
+	}
+	public void Download()
+	{
+		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.stuntbike");
+	}
+}
