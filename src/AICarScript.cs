@@ -8,6 +8,7 @@ public partial class AICarScript : MonoBehaviour {
 	/// </summary>
 	public Transform[] path;
 	public Transform pathGroup;
+	public Vector3 centerOfMass;
 
 	public WheelCollider wheelFL;
 	public WheelCollider wheelFR;

@@ -4,6 +4,7 @@ public partial class BrakableItems : MonoBehaviour {
 
 	Rigidbody carObj;
 	bool iscolling;
+	Vector3 carPosition;
 	// Use this for initialization
 	void Start () {
 		carObj = GetComponent<Rigidbody>();

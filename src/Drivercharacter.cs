@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityStandardAssets.Utility;
 using Random = UnityEngine.Random;
 
 /// <summary>

@@ -2,11 +2,9 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using CI.QuickSave;
 using DG.Tweening;
 using System.Runtime.CompilerServices;
 using System;
-using UnityEngine.Rendering;
 using System.Collections.Generic;
 
 
@@ -22,6 +20,7 @@ public partial class LevelManager : MonoBehaviour
     }
 
     public bool isReadytoGo;
+    Vector3 targetPosition;
 
     public List<GameObject> RenderMipmap = new List<GameObject>();
 

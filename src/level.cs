@@ -4,8 +4,6 @@ using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Prefabs;
-using GreedyGameAds.Ads;
 
 public class level : MonoBehaviour
 {

@@ -13,6 +13,7 @@ public partial class mipmapopenScript : MonoBehaviour
     public float FullMap = 855f;
     public float FullMapHeight = 250f;
     public GameObject cameraposformap;
+    Vector3 CamPos;
 
 
     //  ---------------------------------------

@@ -2,9 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Prefabs;
 using UnityEngine.Advertisements;
-using GreedyGameAds.Ads;
 
 public class modeScript : MonoBehaviour
 {

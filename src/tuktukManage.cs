@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
-using RVO;
 
 
 public partial class tuktukManage : MonoBehaviour
@@ -11,6 +10,7 @@ public partial class tuktukManage : MonoBehaviour
     /// Holds the vehicle instance spawned in Start.
     /// </summary>
     GameObject Auto;
+    Vector3 InitPos;
     /// <summary>
     /// Overwritten by SelectTukTuk before any spawn, so the inspector value is never the one
     /// instantiated.

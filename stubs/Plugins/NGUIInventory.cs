@@ -1,0 +1,99 @@
+// Stand-in for NGUI's inventory example: base items kept in databases found by id, equipment with one item per slot,
+// storage with numbered slots, and slots whose click swaps the item held with their own.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class InvBaseItem
+{
+	public enum Slot { None, Weapon, Shield, Body, Head, Hands, Feet }
+	public int id;    // set by its database: see InvDatabase
+	public string name;
+	public Slot slot;
+	public int minItemLevel = 1;
+	public int maxItemLevel = 50;
+}
+
+public class InvGameItem
+{
+	public enum Quality { Broken, Cursed, Damaged, Worn, Sturdy, Polished, Improved, Crafted, Superior, Enchanted, Epic, Legendary }
+	public int id;
+	public InvBaseItem baseItem;
+	public Quality quality = Quality.Sturdy;
+	public int itemLevel = 1;
+
+	public InvGameItem(int id, InvBaseItem bi) { this.id = id; baseItem = bi; }
+}
+
+// Item ids: (databaseID << 16) | position of the item in that database's list. The first database numbered 0 thus
+// has ids 0, 1, 2... equal to the list positions, as EquipRandomItem assumes when it uses the index as the id.
+public class InvDatabase : MonoBehaviour
+{
+	static readonly List<InvDatabase> enabledOnes = new List<InvDatabase>();
+	public static List<InvDatabase> list { get { enabledOnes.RemoveAll(d => d == null); return enabledOnes; } } // enabled databases
+	public int databaseID;
+	public List<InvBaseItem> items = new List<InvBaseItem>();
+
+	void OnEnable()
+	{
+		if (!enabledOnes.Contains(this)) enabledOnes.Add(this);
+		for (int i = 0; i < items.Count; i++) if (items[i] != null) items[i].id = (databaseID << 16) | i;
+	}
+	void OnDisable() { enabledOnes.Remove(this); }
+
+	public static InvBaseItem FindByID(int id)
+	{
+		int index = id & 0xFFFF;
+		foreach (InvDatabase db in list)
+			if (db.databaseID == id >> 16) return index < db.items.Count ? db.items[index] : null;
+		return null;
+	}
+}
+
+public class InvEquipment : MonoBehaviour
+{
+	readonly Dictionary<InvBaseItem.Slot, InvGameItem> items = new Dictionary<InvBaseItem.Slot, InvGameItem>();
+
+	public InvGameItem Equip(InvGameItem item) { return item == null ? null : Replace(item.baseItem.slot, item); }
+
+	// Puts the item in the slot and returns the one that was there; an item made for another slot is refused (returned).
+	public InvGameItem Replace(InvBaseItem.Slot slot, InvGameItem item)
+	{
+		if (item != null && item.baseItem.slot != slot) return item;
+		InvGameItem prev = GetItem(slot);
+		items[slot] = item;
+		return prev;
+	}
+
+	public InvGameItem GetItem(InvBaseItem.Slot slot) { InvGameItem it; return items.TryGetValue(slot, out it) ? it : null; }
+}
+
+public class UIItemStorage : MonoBehaviour
+{
+	public int maxItemCount = 8;
+	readonly Dictionary<int, InvGameItem> items = new Dictionary<int, InvGameItem>();
+
+	public InvGameItem GetItem(int slot) { InvGameItem it; return items.TryGetValue(slot, out it) ? it : null; }
+
+	// Puts the item in the numbered slot and returns the previous one; a slot outside 0..maxItemCount-1 refuses it.
+	public InvGameItem Replace(int slot, InvGameItem item)
+	{
+		if (slot < 0 || slot >= maxItemCount) return item;
+		InvGameItem prev = GetItem(slot);
+		items[slot] = item;
+		return prev;
+	}
+}
+
+public abstract class UIItemSlot : MonoBehaviour
+{
+	public static InvGameItem heldItem; // the item the player is carrying between slots
+	public UILabel label; // shows the name of the slot's item
+
+	protected abstract InvGameItem observedItem { get; }
+	protected abstract InvGameItem Replace(InvGameItem item);
+
+	void Update() { label.text = observedItem != null ? observedItem.baseItem.name : ""; }
+
+	// A click puts the held item in this slot and picks up the one that was there.
+	public void OnClick() { heldItem = Replace(heldItem); }
+}
