@@ -1175,7 +1175,7 @@ public partial class LevelManager : MonoBehaviour
                 AllStars[1].SetActive(false);
                 AllStars[2].SetActive(false);
                 jobdoneTXTObj[0].gameObject.SetActive(true);
-                Jobsdone[1].gameObject.SetActive(true);
+                Jobsdone[0].gameObject.SetActive(true);
             }
             else if (finishlineObj.StarCounter == 0)
             {
