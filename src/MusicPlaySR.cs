@@ -98,7 +98,7 @@ public class MusicPlaySR : MonoBehaviour
         {
             if (PlayerPrefs.GetString("path") != string.Empty)
             {
-                MusicFolder = new DirectoryInfo(PlayerPrefs.GetString("path"));
+                MusicFolder = new FileInfo(PlayerPrefs.GetString("path")).Directory;
             }
 
 
