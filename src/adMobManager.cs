@@ -90,6 +90,18 @@ public class adMobManager : MonoBehaviour {
 
 		SetAdsOnOff ();
 		RequestInterstitial ();
+		rewardBasedVideo1 = new RewardBasedVideoAd ();
+		rewardBasedVideo1.OnAdRewarded += HandleRewardBasedVideoRewardedEarn;
+		rewardBasedVideo1.OnAdClosed += HandleRewardBasedVideoClosedEarn;
+		RequestRewardBasedVideoEarn ();
+		rewardBasedVideo2 = new RewardBasedVideoAd ();
+		rewardBasedVideo2.OnAdRewarded += HandleRewardBasedVideoRewardedOffroad;
+		rewardBasedVideo2.OnAdClosed += HandleRewardBasedVideoClosedOffroad;
+		RequestRewardBasedVideoOffroad ();
+		rewardBasedVideo3 = new RewardBasedVideoAd ();
+		rewardBasedVideo3.OnAdRewarded += HandleRewardBasedVideoRewardedExplore;
+		rewardBasedVideo3.OnAdClosed += HandleRewardBasedVideoClosedExplore;
+		RequestRewardBasedVideoExplore ();
 
 
 	}
