@@ -10,6 +10,8 @@ namespace GracesGames.SimpleFileBrowser.Scripts
         public void ResetBrowseBtn()
         {
             PlayerPrefs.SetString("path", string.Empty);
+            // A song chosen less than 2 seconds ago is no longer played.
+            FindObjectOfType<MusicPlaySR>().CancelInvoke("PlayMenu");
         }
 
         /// <summary>

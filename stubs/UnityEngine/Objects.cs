@@ -185,6 +185,7 @@ namespace UnityEngine
 		internal bool awoken, live, started;   // live: OnEnable has run and OnDisable not since
 		public Coroutine StartCoroutine(IEnumerator routine) => EngineLoop.StartRoutine(this, routine);
 		public void Invoke(string methodName, float time) => EngineLoop.invokes.Add((this, methodName, Time.now + time));
+		public void CancelInvoke(string methodName) => EngineLoop.invokes.RemoveAll(i => i.owner == this && i.name == methodName);
 		public static void print(object message) => Console.WriteLine(message ?? "Null");
 	}
 
