@@ -71,7 +71,7 @@ public class AdsTests
 	}
 
 	[Fact]
-	public void UnityAdShowsWhenACityLevelIsCompletedUnlessAdsAreRemoved()
+	public void UnityAdShowsWhenACityOrMountainLevelIsCompletedUnlessAdsAreRemoved()
 	{
 		foreach (int removed in new[] { 0, 1 })
 		{
@@ -81,6 +81,13 @@ public class AdsTests
 			PlayerPrefs.SetInt("ArrivalHelp", 1);
 			Game.Load("Play2");
 			string o = Game.Run("frames 2", "trigger FinishLine PlayerCar0");
+			Assert.Equal(1 - removed, Count(o, "Unity Ads shown: default"));
+			PlayerPrefs.SetString("MODE", "Challange");
+			PlayerPrefs.SetInt("SELECTED_BUS", 2);
+			Game.Load("missionScene");
+			o = Game.Run("tap level.level1", "tap level.NO", "frames 2", "move TukTuk2(Clone) 100 0 250",
+				"trigger Endpos1 WheelFront", "trigger Endpos1 WheelRearLeft", "trigger Endpos1 WheelRearRight", "frames 5");
+			Assert.True(MountainLevelManager._levelManagerInstance.CompleteBox.activeSelf);
 			Assert.Equal(1 - removed, Count(o, "Unity Ads shown: default"));
 		}
 	}
