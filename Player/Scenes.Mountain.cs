@@ -83,7 +83,7 @@ public static partial class Scenes
 	static void Mountain(bool free)
 	{
 		// Opened on its own, the scene starts as the garage and mission menus would have left it.
-		if (PlayerPrefs.GetString("MODE") == "") PlayerPrefs.SetString("MODE", free ? "Free" : "Challange");
+		if (PlayerPrefs.GetString("MODE") == "") { PlayerPrefs.SetString("MODE", free ? "Free" : "Challange"); PlayerPrefs.SetInt("CityMode", 5); }
 		if (level.levelno == 0) level.levelno = 1;
 		var cam = Add<RCC_Camera>("RCCCamera");
 		cam.gameObject.AddComponent<Camera>();

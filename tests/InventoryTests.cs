@@ -121,10 +121,11 @@ public class InventoryTests
 		var stored = Game.Get<UIStorageSlot>();
 		weapon.equipment = null;
 		stored.storage = null;
-		Game.Run("frames 1");
+		string said = Game.Run("frames 1");
 		Assert.Equal(("", ""), (weapon.label.text, stored.label.text));
 		var held = UIItemSlot.heldItem = new InvGameItem(1, InvDatabase.FindByID(1));
-		Game.Run("tap UIEquipmentSlot.OnClick", "tap UIStorageSlot.OnClick");
+		said += Game.Run("tap UIEquipmentSlot.OnClick", "tap UIStorageSlot.OnClick");
 		Assert.Same(held, UIItemSlot.heldItem);
+		Assert.DoesNotContain("Exception", said);
 	}
 }

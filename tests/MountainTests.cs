@@ -48,6 +48,9 @@ public class MountainTests
 		Assert.True(ui.ShopPanel.activeSelf && !ui.garagePanel.activeSelf);
 		Game.Run("tap GarageuiController.backtogarageFromShop", "tap InfoScript.Info");
 		Assert.True(!ui.ShopPanel.activeSelf && ui.garagePanel.activeSelf && Game.Find("InfoBackground").activeSelf);
+		said = Game.Run("tap InfoScript.privacypolicy", "tap UiControllerScript.moregames", "tap ExitControl.Download", "tap InfoScript.Back");
+		Assert.Equal(3, said.Split('\n').Count(l => l.StartsWith("OpenURL http")));
+		Assert.False(Game.Find("InfoBackground").activeSelf);
 		Game.Run("tap ExitControl.exit");
 		Assert.Contains(Game.Find("exitbox").GetComponent<UIButton>().normalSprite, new[] { "1e", "2e", "3e", "4e" });
 		Assert.True(Game.Find("exitbox").activeSelf);
@@ -79,6 +82,8 @@ public class MountainTests
 		Assert.Equal((0, "0"), (PlayerPrefs.GetInt("COIN"), hub.coinlebel.text));
 		Assert.Equal(UITweener.Played.Reset, hub.specialofferBoard.GetComponent<TweenScale>().played);
 		Assert.False(hub.bluebg.activeSelf);
+		Game.Run("tap UiControllerScript.PLAY");
+		Assert.True(hub == null && Scene == "GarageScene");
 
 		var mode = Game.Get<modeScript>();
 		Game.Find("Garage").SetActive(false);
@@ -149,14 +154,22 @@ public class MountainTests
 		Game.Run("wait 1");
 		Assert.Matches(@"^01 : 49 : \d\d$", mm.TimeValueShow1.text);
 
-		Game.Run("move TukTuk2(Clone) 100 0 250");
-		string said = Game.Run(Wheels("Endpos1")) + Game.Run("frames 5");
+		Game.Run("move TukTuk2(Clone) 100 0 249");
+		Game.Run(Wheels("Endpos1")[..2].Append("frames 2").ToArray());
+		Assert.False(mm.CompleteBox.activeSelf);
+		// The third wheel comes in while the tuk-tuk still rolls (1 m in a step): no finish until it stops.
+		Car.transform.position += Vector3.forward;
+		Game.Run(Wheels("Endpos1")[2]);
+		Assert.False(mm.CompleteBox.activeSelf);
+		string said = Game.Run("frames 5");
 		Assert.True(mm.CompleteBox.activeSelf);
 		Assert.Contains("Unity Ads shown: default", said);
 		Assert.False(mm.Controls.activeSelf);
 		Assert.Equal(new[] { "0.25km", "00 : 01", "500", "200", "35", "735" },
 			new[] { mm.distanceShow, mm.timetakenshow, mm.levelRewardShow, mm.PassengerComfertBonusshow, mm.TimeBonus, mm.TotalValueShow }.Select(l => l.text));
 		Assert.Equal("star_yellow", Game.Get<completeScript>().Star3.GetComponent<UISprite>().spriteName);
+		Game.Run("key Escape");
+		Assert.False(Game.Get<PauseScript>().pauseBoxnew.activeSelf);
 		Assert.Equal((1, 3, 3), (PlayerPrefs.GetInt("MISSION"), PlayerPrefs.GetInt("LEVEL1STAR"), PlayerPrefs.GetInt("TotalStar")));
 
 		Game.Run("tap completeScript.next", "frames 2");
@@ -169,7 +182,7 @@ public class MountainTests
 	[Fact]
 	public void TimeUpOffersOneContinueThenFails()
 	{
-		var mm = Challenge(5, ("SELECTED_BUS", 1), ("controll", 2));
+		var mm = Challenge(5, ("SELECTED_BUS", 1), ("controll", 2), ("LEVEL5STAR", 2));
 		Game.Run("move TukTuk1(Clone) 520 0 40", "wait 55");
 		Assert.True(mm.failContinue[0].activeSelf);
 		Assert.Equal("00 : 00 : 00", mm.TimeValueShow1.text);
@@ -183,15 +196,23 @@ public class MountainTests
 		Assert.True(mm.FailBox2.activeSelf);
 		Assert.Equal("Time Up", mm.LevelFailText.text);
 		Assert.Equal(1, new[] { mm.Car1, mm.Car2, mm.Car3 }.Count(c => c.activeSelf));
+		Game.Run("key Escape");
+		Assert.False(Game.Get<PauseScript>().pauseBoxnew.activeSelf);
 		Game.Run("tap FailScript.Retry", "frames 1");
 		Assert.Equal("level all", Scene);
 		Assert.True(Mm.Level5.activeSelf && !Mm.FailBox2.activeSelf);
+		// A finish under 5 s left earns 1 star; the better best is kept, and TotalStar grows by that best.
+		Game.Run("wait 51");
+		Game.Run(Wheels("Endpos5"));
+		Assert.Equal(1, Mm.StarValue);
+		Assert.Equal((2, 2), (PlayerPrefs.GetInt("LEVEL5STAR"), PlayerPrefs.GetInt("TotalStar")));
 	}
 
 	[Fact]
 	public void EscapePausesAndResumesOnlyWithNoPanelUp()
 	{
-		var mm = Challenge(1);
+		Game.Reset();
+		Game.Load("level all"); // opened on its own, as from the command line: a challenge, its music picker working
 		var box = Game.Get<PauseScript>().pauseBoxnew;
 		Game.Run("key Escape");
 		Assert.True(box.activeSelf);
@@ -203,6 +224,7 @@ public class MountainTests
 		Assert.False(box.activeSelf);
 		Game.Run("tap MountainLevelManager.musicBAcktoGamePlay", "key Escape");
 		Assert.True(box.activeSelf);
+		Assert.DoesNotContain("Exception", Game.Output);
 	}
 
 	[Fact]
@@ -225,6 +247,11 @@ public class MountainTests
 		Game.Run(Wheels("Endpos1"));
 		Game.Run("frames 2");
 		Assert.False(Mm.CompleteBox.activeSelf || Mm.FailBox2.activeSelf || Mm.failContinue.Any(p => p.activeSelf));
+		var first = Mm;
+		Game.Run("tap FailScript.Retry", "frames 1");
+		Assert.True(first == null && Scene == "freemode");
+		Game.Run("tap FailScript.Home", "frames 1");
+		Assert.Equal("Home", Scene);
 	}
 
 	[Fact]
@@ -252,7 +279,9 @@ public class MountainTests
 		Assert.Equal(7.2f, cam.eulerAngles.y, 2);
 		Game.Run("frames 100");
 		Assert.Equal(20f, cam.eulerAngles.y, 1);
-		Near((Game.Find("target").transform.position - cam.position).normalized, cam.forward);
+		// Moved off the line of sight, the target is faced again within the frame.
+		Game.Run("move target 10 5 -10");
+		Near(Vector3.right, cam.forward);
 	}
 
 	[Fact]
@@ -285,6 +314,12 @@ public class MountainTests
 		Game.Run("tap completeScript.next", "frames 2");
 		Assert.Equal(20, level.levelno);
 		Assert.True(Mm.Level20.activeSelf);
+		Game.Run(Wheels("Endpos20"));
+		Game.Run("tap completeScript.Level", "frames 1");
+		Assert.Equal(("missionScene", 10000), (Scene, PlayerPrefs.GetInt("Tcoins")));
+		Assert.False(Game.Get<level>().Unlockall_label.activeSelf);
+		Game.Run("key Escape", "frames 1");
+		Assert.Equal("GarageScene", Scene);
 	}
 
 	[Fact]
