@@ -84,7 +84,9 @@ public static class Commands
 		catch (TargetInvocationException e) { Console.WriteLine("Exception in " + type.Name + "." + method.Name + ": " + e.InnerException); }
 	}
 
-	static object Arg(string s, Type t) => t.IsEnum ? Enum.Parse(t, s) : Convert.ChangeType(s, t, Inv);
+	// A component argument (a slider handed to its handler, as the inspector wires it) is named by its object.
+	static object Arg(string s, Type t) => typeof(Component).IsAssignableFrom(t) ? Find(s).GetComponent(t)
+		: t.IsEnum ? Enum.Parse(t, s) : Convert.ChangeType(s, t, Inv);
 
 	static void Show(string name)
 	{

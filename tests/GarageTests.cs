@@ -79,15 +79,10 @@ public class GarageTests
 		Assert.True(On("camberbar") && !On("suspensionbar"));
 		var car = new GameObject("TestCar").AddComponent<RCC_CarControllerV3>();
 		RCC.RegisterPlayerVehicle(car);
-		var vc = Game.Get<VehicleCustomization>();
-		var front = Game.Find("CamberFront").GetComponent<Slider>();
-		front.value = 0.3f;
-		vc.SetFrontCambersBySlider(front);
+		Game.Run("tap CamberFront/Slider.set_value 0.3", "tap VehicleCustomization.SetFrontCambersBySlider CamberFront");
 		Assert.Equal(0.3f, PlayerPrefs.GetFloat("CamberF"));
 		Assert.Equal(0.3f, car.frontCamber);
-		var rear = Game.Find("SuspensionRear").GetComponent<Slider>();
-		rear.value = 0.1f;
-		vc.SetRearSuspensionDistancesBySlider(rear);
+		Game.Run("tap SuspensionRear/Slider.set_value 0.1", "tap VehicleCustomization.SetRearSuspensionDistancesBySlider SuspensionRear");
 		Assert.Equal(0.1f, PlayerPrefs.GetFloat("SuspenRear"));
 		Game.Run("tap VehicleCustomization.SetAllSuspensionTargetsByButton 0.2");
 		Assert.Equal(0.2f, PlayerPrefs.GetFloat("SuspenAll"));
