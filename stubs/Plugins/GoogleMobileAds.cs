@@ -1,31 +1,23 @@
 // Stand-in for the Google Mobile Ads plugin: no ad network. Ads load as soon as they are requested; showing one prints
 // a line naming the unit and raises the events a viewer causes.
 using System;
-using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
 {
 	public class AdRequest
 	{
 		public const string TestDeviceSimulator = "SIMULATOR";
-		public List<string> TestDevices { get; private set; }
-		public List<string> Keywords { get; private set; }
-		public Enum Gender { get; private set; } // GoogleMobileAds.Api.Gender lives in the game's assembly, which this one cannot see
-		public DateTime? Birthday { get; private set; }
-		public bool? TagForChildDirectedTreatment { get; private set; }
-		public Dictionary<string, string> Extras { get; private set; }
 
+		// With no ad network, nothing reads what a request asks for.
 		public class Builder
 		{
-			readonly AdRequest r = new AdRequest { TestDevices = new List<string>(), Keywords = new List<string>(), Extras = new Dictionary<string, string>() };
-
-			public Builder AddTestDevice(string deviceId) { r.TestDevices.Add(deviceId); return this; }
-			public Builder AddKeyword(string keyword) { r.Keywords.Add(keyword); return this; }
-			public Builder SetGender(Enum gender) { r.Gender = gender; return this; }
-			public Builder SetBirthday(DateTime birthday) { r.Birthday = birthday; return this; }
-			public Builder TagForChildDirectedTreatment(bool tag) { r.TagForChildDirectedTreatment = tag; return this; }
-			public Builder AddExtra(string key, string value) { r.Extras[key] = value; return this; }
-			public AdRequest Build() { return r; }
+			public Builder AddTestDevice(string deviceId) { return this; }
+			public Builder AddKeyword(string keyword) { return this; }
+			public Builder SetGender(Enum gender) { return this; } // GoogleMobileAds.Api.Gender lives in the game's assembly, which this one cannot see
+			public Builder SetBirthday(DateTime birthday) { return this; }
+			public Builder TagForChildDirectedTreatment(bool tag) { return this; }
+			public Builder AddExtra(string key, string value) { return this; }
+			public AdRequest Build() { return new AdRequest(); }
 		}
 	}
 

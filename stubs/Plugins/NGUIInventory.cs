@@ -5,21 +5,19 @@ using UnityEngine;
 
 public class InvBaseItem
 {
-	public enum Slot { None, Weapon, Shield, Body, Head, Hands, Feet }
-	public int id;    // set by its database: see InvDatabase
+	public enum Slot { None, Weapon, Shield, Head }
 	public string name;
 	public Slot slot;
-	public int minItemLevel = 1;
-	public int maxItemLevel = 50;
+	public int minItemLevel, maxItemLevel;
 }
 
 public class InvGameItem
 {
-	public enum Quality { Broken, Cursed, Damaged, Worn, Sturdy, Polished, Improved, Crafted, Superior, Enchanted, Epic, Legendary }
+	public enum Quality { } // the game draws it as a number
 	public int id;
 	public InvBaseItem baseItem;
-	public Quality quality = Quality.Sturdy;
-	public int itemLevel = 1;
+	public Quality quality;
+	public int itemLevel;
 
 	public InvGameItem(int id, InvBaseItem bi) { this.id = id; baseItem = bi; }
 }
@@ -33,11 +31,7 @@ public class InvDatabase : MonoBehaviour
 	public int databaseID;
 	public List<InvBaseItem> items = new List<InvBaseItem>();
 
-	void OnEnable()
-	{
-		if (!enabledOnes.Contains(this)) enabledOnes.Add(this);
-		for (int i = 0; i < items.Count; i++) if (items[i] != null) items[i].id = (databaseID << 16) | i;
-	}
+	void OnEnable() { if (!enabledOnes.Contains(this)) enabledOnes.Add(this); }
 	void OnDisable() { enabledOnes.Remove(this); }
 
 	public static InvBaseItem FindByID(int id)
@@ -69,15 +63,13 @@ public class InvEquipment : MonoBehaviour
 
 public class UIItemStorage : MonoBehaviour
 {
-	public int maxItemCount = 8;
 	readonly Dictionary<int, InvGameItem> items = new Dictionary<int, InvGameItem>();
 
 	public InvGameItem GetItem(int slot) { InvGameItem it; return items.TryGetValue(slot, out it) ? it : null; }
 
-	// Puts the item in the numbered slot and returns the previous one; a slot outside 0..maxItemCount-1 refuses it.
+	// Puts the item in the numbered slot and returns the previous one.
 	public InvGameItem Replace(int slot, InvGameItem item)
 	{
-		if (slot < 0 || slot >= maxItemCount) return item;
 		InvGameItem prev = GetItem(slot);
 		items[slot] = item;
 		return prev;

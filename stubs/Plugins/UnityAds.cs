@@ -10,7 +10,6 @@ namespace UnityEngine.Advertisements
 		public static void Initialize(string gameId, bool testMode = false) { isInitialized = true; }
 		public static bool IsReady() { return isInitialized; }
 		public static bool IsReady(string placementId) { return isInitialized; }
-		public static void Show() { Show(null); }
-		public static void Show(string placementId) { if (isInitialized) Console.WriteLine("Unity Ads shown: " + (placementId ?? "default")); }
+		public static void Show() { if (isInitialized) Console.WriteLine("Unity Ads shown: default"); }
 	}
 }

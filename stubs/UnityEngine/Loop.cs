@@ -238,9 +238,10 @@ namespace UnityEngine
 		}
 
 		static Collider ColliderOf(GameObject g) => g.GetComponent<Collider>() ?? g.AddComponent<BoxCollider>();
+		// As in Unity, disabled scripts hear contacts too.
 		static void Tell(GameObject g, string message, object arg)
 		{
-			foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (b.on && !b.destroyed) Send(b, message, arg);
+			foreach (var b in g.components.OfType<MonoBehaviour>().ToArray()) if (!b.destroyed) Send(b, message, arg);
 		}
 	}
 

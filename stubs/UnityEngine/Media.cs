@@ -5,7 +5,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum AudioDataLoadState { Unloaded, Loading, Loaded, Failed }
+	public enum AudioDataLoadState { Loaded, Failed }
 
 	public class AudioClip : Object
 	{
@@ -58,27 +58,21 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture;
-		public Rect rect;
 		internal Sprite() { }
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect, name = texture.name };
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { name = texture.name };
 	}
 
 	public class WWW : YieldInstruction
 	{
-		public readonly string error;
-		public bool isDone => true;
-		internal override bool Done => isDone;
 		readonly string path;
 		readonly byte[] bytes;
 
 		public WWW(string url)
 		{
-			if (!url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) { error = "Cannot connect to destination host"; return; }
+			if (!url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) return; // no network
 			path = url.Substring(7).TrimStart('/');
 			if (!Path.IsPathRooted(path)) path = "/" + path;
 			if (File.Exists(path)) bytes = File.ReadAllBytes(path);
-			else error = "Cannot read file: " + path;
 		}
 
 		public AudioClip GetAudioClip(bool threeD, bool stream) => new AudioClip

@@ -30,7 +30,6 @@ namespace UnityEngine
 		public readonly GameObject gameObject;
 		internal Collision(GameObject other) { gameObject = other; }
 		public Transform transform => gameObject.transform;
-		public Collider collider => gameObject.GetComponent<Collider>();
 	}
 
 	public class Renderer : Component { }
@@ -76,7 +75,7 @@ namespace UnityEngine
 					float s = (axis == 0 ? d.x : axis == 1 ? d.y : d.z) > 0 ? -1 : 1;
 					var n = new Vector3(axis == 0 ? s : 0, axis == 1 ? s : 0, axis == 2 ? s : 0);
 					best = enter;
-					hit = new RaycastHit { point = origin + dir * enter, normal = (t.rotation * n).normalized, distance = enter, collider = box };
+					hit = new RaycastHit { point = origin + dir * enter, normal = (t.rotation * n).normalized, collider = box };
 				}
 			}
 			return hit.collider != null;

@@ -16,14 +16,12 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) => store[key] = value;
 		public static void SetString(string key, string value) => store[key] = value;
 		public static bool HasKey(string key) => store.ContainsKey(key);
-		public static void DeleteKey(string key) => store.Remove(key);
 		public static void DeleteAll() => store.Clear();
-		public static void Save() { }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, F12 = 293 }
+	public enum KeyCode { Escape, F12 }
 
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+	public enum RuntimePlatform { Android, LinuxPlayer }
 
 	// Presses and pointer moves queued by the host act during the next frame only.
 	public static class Input

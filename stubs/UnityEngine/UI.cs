@@ -9,8 +9,6 @@ namespace UnityEngine.Events
 	{
 		List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) => listeners.Add(call);
-		public void RemoveListener(UnityAction call) => listeners.Remove(call);
-		public void RemoveAllListeners() => listeners.Clear();
 		public void Invoke() { foreach (var call in listeners.ToArray()) call(); }
 	}
 }
@@ -47,6 +45,6 @@ namespace UnityEngine.UI
 
 	public class Slider : Selectable
 	{
-		public float value;
+		public float value { get; set; }
 	}
 }
