@@ -170,7 +170,7 @@ public static partial class Scenes
 
 		mm.musicCanvas = Obj("MusicCanvas");
 		mm.textcanvas = Obj("PermissionNotice");
-		mm.playmusicBtn = MusicPicker(mm.musicCanvas, mm.textcanvas, "Mountain Road", "Hill Climb", "Valley Ride", "Summit");
+		MusicPicker(mm.musicCanvas, mm.textcanvas, "Mountain Road", "Hill Climb", "Valley Ride", "Summit");
 		mm.playpause = Obj("PlayPause");
 		mm.playpauseBtn = mm.playpause.AddComponent<Image>();
 		mm.musictutorial = Obj("MusicTutorial");
@@ -180,7 +180,6 @@ public static partial class Scenes
 		if (free)
 		{
 			var fm = Add<FreeModeManeger>("FreeModeManeger");
-			fm.playmusicBtn = mm.playmusicBtn;
 			fm.loadingMusicObj = mm.loadingMusicObj;
 			fm.textcanvas = mm.textcanvas;
 			fm.musicCanvas = mm.musicCanvas;

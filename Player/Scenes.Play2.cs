@@ -32,6 +32,7 @@ public static partial class Scenes
 			car.AddComponent<Rigidbody>();
 			Box(car, new Vector3(0, 0.5f, 0), new Vector3(2, 1.5f, 4.5f));
 			car.AddComponent<Animator>();
+			car.AddComponent<AudioSource>(); // the engine sound
 			car.AddComponent<RCC_CarControllerV3>();
 			var mini = Add<MinimapSR>("MinimapCamera", car);
 			mini.gameObject.AddComponent<Camera>();

@@ -47,8 +47,8 @@ public static partial class Scenes
 		foreach (var go in objs) go.SetActive(false);
 	}
 
-	// The music picker: the chosen song plays on MusicSelection, which is the picker's source too. Returns its play button.
-	static Button MusicPicker(GameObject canvas, GameObject notice, params string[] songNames)
+	// The music picker: the chosen song plays on MusicSelection, which is the picker's source too.
+	static void MusicPicker(GameObject canvas, GameObject notice, params string[] songNames)
 	{
 		var selection = Add<AudioSource>("MusicSelection");
 		var player = Add<MusicPlaySR>("MusicPlaySR", canvas);
@@ -64,7 +64,6 @@ public static partial class Scenes
 		var reset = Add<ResetBtn>("ResetBtn", canvas);
 		reset.m_YourFirstButton = reset.gameObject.AddComponent<Button>();
 		Add<GracesGames.SimpleFileBrowser.Scripts.DemoCaller>("DemoCaller", canvas);
-		return close.m_YourFirstButton;
 	}
 
 	static readonly Assembly Game = typeof(MainMenu).Assembly;

@@ -53,6 +53,13 @@ public class CityLevelTests
 		Assert.Equal(600, PlayerPrefs.GetInt("Tcoins"));
 		Assert.Equal("Play2", SceneManager.GetActiveScene().name);
 		Assert.Equal(LevelManager.PlayMode.Checkpoint, Lm.playmode);
+		Game.Load("Home");
+		Game.Run("tap LevelSelect.LoadLevel 0", "tap LevelSelect.NO", "frames 2");
+		Assert.Equal(600, PlayerPrefs.GetInt("Tcoins"));
+		Assert.Equal("Play2", SceneManager.GetActiveScene().name);
+		Game.Load("Home");
+		Game.Run("tap LevelSelect.ModeSelection Parking", "frames 2");
+		Assert.Equal(LevelManager.PlayMode.Parking, Lm.playmode);
 		Assert.DoesNotContain("Exception", Game.Output);
 	}
 
@@ -116,6 +123,8 @@ public class CityLevelTests
 		Game.Run("tap LevelManager.DonotContinue");
 		Assert.True(lm.levFailedObj2.activeSelf);
 		Assert.Single(new[] { lm.Car1, lm.Car2, lm.Car3 }, c => c.activeSelf);
+		Game.Run("tap LevelManager.ToLevelPage", "frames 1");
+		Assert.True(Game.Get<MainMenu>().LevelPageObj.activeSelf);
 
 		lm = Play(4, ("Tcoins", 50), ("FirstRun", 3));
 		var car = lm.playerCar;
@@ -135,6 +144,9 @@ public class CityLevelTests
 		Game.Run("tap LevelManager.BacktoHome", "frames 1");
 		Assert.Equal(370, PlayerPrefs.GetInt("Tcoins"));
 		Assert.Equal("Home", SceneManager.GetActiveScene().name);
+		lm = Play(4); // a retry pays too
+		Game.Run("move " + lm.playerCar.name + " " + V(lm.playerCar.position + new Vector3(0, 0, 1000)), "tap LevelManager.DoNotContinueFreeMode", "tap LevelManager.RetryLev");
+		Assert.Equal(80, PlayerPrefs.GetInt("Tcoins"));
 	}
 
 	[Fact]
@@ -148,12 +160,16 @@ public class CityLevelTests
 		Game.Run("key Escape");
 		Assert.False(lm.pauseMenuObj.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
-		Game.Run("tap LevelManager.OptionMenu", "tap LevelManager.gameSoundToOFF", "tap LevelManager.vehicleSoundToOFF", "tap LevelManager.ControllMenu");
+		Game.Run("tap LevelManager.OptionMenu", "tap LevelManager.gameSoundToOFF");
 		Assert.True(lm.SettingMenuObj.activeSelf);
 		Assert.False(Game.Find("Music").GetComponent<AudioSource>().enabled);
+		Game.Run("tap LevelManager.vehicleSoundToOFF", "tap LevelManager.ControllMenu");
+		Assert.True(lm.playerCar.GetComponent<AudioSource>().mute);
 		Assert.Equal(1, PlayerPrefs.GetInt("VSound"));
 		Assert.Equal(1, PlayerPrefs.GetInt("controll"));
 		Assert.Equal(0, lm.mobileButtonScript.controllerType);
+		Game.Run("tap LevelManager.musicWork", "tap LevelManager.musicBAcktoGamePlay");
+		Assert.False(Game.Find("Music").GetComponent<AudioSource>().isPlaying); // switched off, so it stays silent
 		Game.Run("tap LevelManager.PauseMenu1", "tap LevelManager.PausetoHome", "frames 1");
 		Assert.Equal("Home", SceneManager.GetActiveScene().name);
 		Assert.True(Game.Get<MainMenu>().LevelPageObj.activeSelf); // Home reads pauseLevel and opens the level page
@@ -235,6 +251,20 @@ public class CityLevelTests
 		Assert.Equal(2, PlayerPrefs.GetInt("LevelStarCK0"));
 		Assert.Equal(30f, PlayerPrefs.GetFloat("CkPointSeconds0"));
 		Assert.Equal(1 * 500 + 2 * 100, PlayerPrefs.GetInt("Tcoins"));
+	}
+
+	[Fact]
+	public void FinishCountsOnceForThePlayerAndAFasterRunBecomesTheBest()
+	{
+		var lm = Play(1, ("ArrivalLevelID", 9), ("ArrivalLevelNum", 10), ("ArrivalHelp", 1), ("ArrivalMinutes9", 2f), ("ArrivalSeconds9", 5f));
+		Game.Run("wait 70", "trigger FinishLine Timer");
+		Assert.False(lm.levcomptObj.activeSelf);
+		Game.Run("trigger FinishLine PlayerCar0", "trigger FinishLine PlayerCar0");
+		Assert.Equal((2, 1f, 10f, 10), (PlayerPrefs.GetInt("LevelStarAR9"), PlayerPrefs.GetFloat("ArrivalMinutes9"), PlayerPrefs.GetFloat("ArrivalSeconds9"), PlayerPrefs.GetInt("ArrivalLevelNum")));
+		Assert.Equal(2 * 500 + 10 * 100, PlayerPrefs.GetInt("Tcoins"));
+		lm = Play(4);
+		Assert.DoesNotContain("Exception", Game.Run("trigger FinishLine " + lm.playerCar.name));
+		Assert.False(lm.levcomptObj.activeSelf);
 	}
 
 	[Fact]

@@ -71,6 +71,8 @@ public class MusicTests : IDisposable
 		Game.Run("tap LevelManager.musicBAcktoGamePlay");
 		Assert.False(lm.musicCanvas.activeSelf || lm.playpause.activeSelf);
 		Assert.True(Bg.isPlaying && lm.PlayerSrObj.canControl);
+		Game.Run("tap LevelManager.musicWork", "tap LoadedSongs.PlaySongs1 play1", "tap LevelManager.musicBAcktoGamePlay");
+		Assert.True(!Bg.isPlaying && lm.playpause.activeSelf); // a chosen song plays instead
 
 		Mountain("level all", "Challange");
 		var mm = MountainLevelManager._levelManagerInstance;
@@ -80,6 +82,8 @@ public class MusicTests : IDisposable
 		Assert.False(Bg.isPlaying || mm.playerscript.canControl);
 		Game.Run("tap MountainLevelManager.musicBAcktoGamePlay");
 		Assert.True(Bg.isPlaying && !mm.musicCanvas.activeSelf);
+		Game.Run("tap MountainLevelManager.musicWork", "tap LoadedSongs.PlaySongs1 play1", "tap MountainLevelManager.musicBAcktoGamePlay");
+		Assert.True(!Bg.isPlaying && mm.playpause.activeSelf);
 	}
 
 	[Fact]
@@ -120,7 +124,7 @@ public class MusicTests : IDisposable
 		Assert.False(Selection.isPlaying);
 		Game.Run("wait 0.2");
 		Assert.True(Selection.isPlaying);
-		Game.Run(Click<CloseBtn>());
+		Game.Run("tap LevelManager.PauseMenu1", Click<CloseBtn>()); // time stopped, then play
 		Assert.False(lm.musicCanvas.activeSelf || Bg.isPlaying);
 		Assert.True(lm.loadingMusicObj.activeSelf && lm.playpause.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
@@ -130,6 +134,8 @@ public class MusicTests : IDisposable
 		Game.Run("tap LevelManager.playpauseSelection");
 		Assert.True(Selection.isPlaying);
 		Assert.Same(lm.pause, lm.playpauseBtn.sprite);
+		Game.Run("tap MusicPlaySR.SetMusicPath1");
+		Assert.Equal(song, PlayerPrefs.GetString("prevpath"));
 	}
 
 	[Fact]
@@ -158,9 +164,11 @@ public class MusicTests : IDisposable
 		GameObject Loading() => mode == "Free" ? FreeModeManeger._Instance.loadingMusicObj : mm.loadingMusicObj;
 		Assert.Same(Game.Get<CloseBtn>().m_YourFirstButton, Play());
 		Assert.True(Play().interactable);
+		Bg.Play();
 		Game.Run(Click<CloseBtn>());
-		Assert.True(Loading().activeSelf);
-		Assert.False(mm.musicCanvas.activeSelf);
+		Assert.True(Loading().activeSelf && mm.playpause.activeSelf);
+		Assert.False(mm.musicCanvas.activeSelf || Bg.isPlaying);
+		Assert.Same(Game.Get<LoadedSongs>().play, Game.Get<LoadedSongs>().img[0].sprite);
 		Game.Run("tap MountainLevelManager.musicWork", Click<ResetBtn>());
 		Assert.False(Play().interactable);
 		Assert.Equal("", PlayerPrefs.GetString("path"));

@@ -69,6 +69,8 @@ public class TrafficTests
 		Assert.Equal(-15f, ai.wheelFL.steerAngle, 3); // straight (-1) and angled (-0.5) right rays: steer left
 		Game.Run("move PlayerCar0 -105.5 0 219");
 		Assert.Equal(15f, ai.wheelFR.steerAngle, 3);
+		Game.Run("move PlayerCar0 -104 0 210");
+		Assert.Equal(5f, ai.wheelFL.steerAngle, 3); // the left side ray (+0.5): steer right
 		Game.Run("move PlayerCar0 -100 0 100", "frames 1");
 		Assert.Equal(0f, ai.wheelFL.steerAngle, 3); // back to the waypoint, straight ahead
 	}
@@ -78,6 +80,7 @@ public class TrafficTests
 	{
 		var ai = City();
 		var other = Car("AICar2");
+		ai.transform.eulerAngles = new Vector3(0, 45, 0);
 		Game.Run("wait 2.1");
 		Assert.True(ai.reversing);
 		Assert.Equal(-ai.maxTorque, ai.wheelRL.motorTorque);
@@ -85,6 +88,7 @@ public class TrafficTests
 		Assert.False(ai.reversing);
 		Game.Run("wait 23");
 		Assert.Equal(new Vector3(-100, 0, -100), ai.transform.position); // waypoint 0, the one before its target
+		Assert.Equal(1f, ai.transform.forward.z, 3); // facing along it
 		Assert.True(PathScripts.isreadytospawn);
 		Assert.Equal(new Vector3(240, 0, -100), other.transform.position);
 		Game.Run("wait 5");
