@@ -11,12 +11,7 @@ public class CityLevelTests
 	// Play2 in a city mode with the given saved values (ints, or floats for the camber and best-time keys).
 	static LevelManager Play(int mode, params (string key, object value)[] prefs)
 	{
-		Game.Reset();
-		PlayerPrefs.SetInt("CityMode", mode);
-		foreach (var (key, value) in prefs)
-			if (value is float f) PlayerPrefs.SetFloat(key, f); else PlayerPrefs.SetInt(key, (int)value);
-		Game.Load("Play2");
-		Game.Run("frames 2");
+		Game.Start("Play2", prefs.Prepend(("CityMode", (object)mode)).ToArray());
 		return Lm;
 	}
 
@@ -25,13 +20,8 @@ public class CityLevelTests
 	[Fact]
 	public void LevelListShowsProgressAndOpensAnUnlockedLevel()
 	{
-		Game.Reset();
-		foreach (var (k, v) in new[] { ("FirstRun", 3), ("ArrivalLevelNum", 3), ("CkPointLevelNum", 1), ("LevelStarAR0", 3), ("LevelStarAR1", 2), ("Tcoins", 100), ("CityMode", 1) })
-			PlayerPrefs.SetInt(k, v);
-		PlayerPrefs.SetFloat("ArrivalMinutes0", 1);
-		PlayerPrefs.SetFloat("ArrivalSeconds0", 7.6f);
-		Game.Load("Home");
-		Game.Run("frames 2");
+		Game.Start("Home", ("FirstRun", 3), ("ArrivalLevelNum", 3), ("CkPointLevelNum", 1), ("LevelStarAR0", 3), ("LevelStarAR1", 2), ("Tcoins", 100),
+			("CityMode", 1), ("ArrivalMinutes0", 1f), ("ArrivalSeconds0", 7.6f));
 		var ls = Game.Get<LevelSelect>();
 		GameObject Child(GameObject level, int i) => level.transform.GetChild(i).gameObject;
 		Assert.True(Child(ls.ArrivalLevels[0], 10).activeSelf);

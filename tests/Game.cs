@@ -25,6 +25,18 @@ public static class Game
 
 	public static void Load(string scene) => Commands.Start(scene);
 
+	// A fresh run: the saved game holds these values (int, float or string), the scene loads and runs its first two frames.
+	public static void Start(string scene, params (string key, object value)[] prefs)
+	{
+		Reset();
+		foreach (var (key, value) in prefs)
+			if (value is float f) PlayerPrefs.SetFloat(key, f);
+			else if (value is string s) PlayerPrefs.SetString(key, s);
+			else PlayerPrefs.SetInt(key, (int)value);
+		Load(scene);
+		Run("frames 2");
+	}
+
 	public static string Run(params string[] commands)
 	{
 		int from = output.GetStringBuilder().Length;

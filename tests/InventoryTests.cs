@@ -9,10 +9,8 @@ public class InventoryTests
 	// The garage's inventory example, after its first frames.
 	static InvEquipment Garage()
 	{
-		Game.Reset();
 		UIItemSlot.heldItem = null;
-		Game.Load("GarageScene");
-		Game.Run("frames 2");
+		Game.Start("GarageScene");
 		return Game.Find("Character").GetComponent<InvEquipment>();
 	}
 

@@ -31,11 +31,7 @@ public class MusicTests : IDisposable
 
 	static LevelManager City()
 	{
-		Game.Reset();
-		PlayerPrefs.SetInt("CityMode", 1);
-		PlayerPrefs.SetInt("ArrivalHelp", 1);
-		Game.Load("Play2");
-		Game.Run("frames 2");
+		Game.Start("Play2", ("CityMode", 1), ("ArrivalHelp", 1));
 		Bg.Play(); // the menu music carried over from Home
 		return LevelManager.StaticInstance;
 	}

@@ -10,11 +10,7 @@ public class TrafficTests
 
 	static AICarScript City()
 	{
-		Game.Reset();
-		PlayerPrefs.SetInt("CityMode", 1);
-		PlayerPrefs.SetInt("ArrivalHelp", 1);
-		Game.Load("Play2");
-		Game.Run("frames 2");
+		Game.Start("Play2", ("CityMode", 1), ("ArrivalHelp", 1));
 		return Car();
 	}
 
