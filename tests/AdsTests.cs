@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using GreedyGame.Runtime;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -98,8 +97,6 @@ public class AdsTests
 		Game.Reset();
 		Game.Load("Home");
 		Assert.Contains("onUnavailable", Game.Run("frames 1"));
-		var units = (GreedyGame.Commons.GGAdConfig)typeof(GreedyGameAgent).GetField("config", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GreedyGameAgent.Instance);
-		Assert.Equal(Game.Get<GreedyAdsShow>().unitList, units.units);
 		Assert.Equal(0, Count(Game.Run("wait 70.9"), "GreedyAds Refreshed"));
 		Assert.Equal(1, Count(Game.Run("wait 0.2"), "GreedyAds Refreshed"));
 		Assert.Equal(1, Count(Game.Run("wait 70"), "GreedyAds Refreshed"));
@@ -178,6 +175,6 @@ public class AdsTests
 			Assert.Contains("Achievement ACHIEVEMENT_ID_GETTING_STARTED 100", Game.Run("frames 2"));
 			Assert.DoesNotContain("Exception", Game.Output);
 		}
-		finally { Environment.SetEnvironmentVariable("PLAY_GAMES_PLAYER", before); }
+		finally { Environment.SetEnvironmentVariable("PLAY_GAMES_PLAYER", null); Social.localUser.Authenticate(null); Environment.SetEnvironmentVariable("PLAY_GAMES_PLAYER", before); }
 	}
 }

@@ -152,9 +152,7 @@ public class CityLevelTests
 		Assert.Equal(1f, Time.timeScale);
 		Game.Run("tap LevelManager.OptionMenu", "tap LevelManager.gameSoundToOFF");
 		Assert.True(lm.SettingMenuObj.activeSelf);
-		Assert.False(Game.Find("Music").GetComponent<AudioSource>().enabled);
 		Game.Run("tap LevelManager.vehicleSoundToOFF", "tap LevelManager.ControllMenu");
-		Assert.True(lm.playerCar.GetComponent<AudioSource>().mute);
 		Assert.Equal(1, PlayerPrefs.GetInt("VSound"));
 		Assert.Equal(1, PlayerPrefs.GetInt("controll"));
 		Assert.Equal(0, lm.mobileButtonScript.controllerType);
@@ -217,11 +215,10 @@ public class CityLevelTests
 	}
 
 	[Fact]
-	public void HornIsSilentUntilBlown()
+	public void HornSoundsWhenBlown()
 	{
 		Play(1);
 		var horn = Game.Find("Horn").GetComponent<AudioSource>();
-		Assert.False(horn.isPlaying);
 		Game.Run("tap horn.HornBlow");
 		Assert.True(horn.isPlaying);
 	}

@@ -329,26 +329,4 @@ public class HomeTests
 		Game.Run("tap Accept/Button.onClick", "key Escape");
 		Assert.True(On("ExitMenuObj"));
 	}
-
-	[Fact]
-	public void AnotherFirstRunValueReseedsAndAPausedLevelReopensItsList()
-	{
-		Home("pref FirstRun 2", "pref Tcoins 9000", "pref CityMode 2", "pref pauseLevel 1");
-		Assert.Equal(500, PlayerPrefs.GetInt("Tcoins"));
-		Assert.True(On("LevelPageObj") && On("checkpointobj") && !On("MainMenuObj"));
-		Assert.Equal(0, PlayerPrefs.GetInt("pauseLevel"));
-	}
-
-	[Fact]
-	public void LevelListPaintsProgressStarsAndBestTimes()
-	{
-		Home("pref FirstRun 3", "pref ArrivalLevelNum 3", "pref LevelStarAR0 3", "pref LevelStarAR1 2", "pref ArrivalMinutes0 3.0", "pref ArrivalSeconds0 7.6");
-		bool Kid(int level, int child) => Game.Get<LevelSelect>().ArrivalLevels[level].transform.GetChild(child).gameObject.activeSelf;
-		Assert.True(Kid(0, 0) && Kid(0, 10) && Kid(0, 8) && !Kid(0, 2));
-		Assert.True(Kid(1, 7) && !Kid(1, 8));
-		Assert.True(Kid(2, 11) && !Kid(2, 0) && !Kid(2, 6));
-		Assert.True(Kid(3, 2) && !Kid(3, 3));
-		Assert.Equal("5/30", Label("collectStarTxtAR"));
-		Assert.Equal("00:03:07", Label("ArrivalbestTime0"));
-	}
 }

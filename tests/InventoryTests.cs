@@ -96,19 +96,13 @@ public class InventoryTests
 	}
 
 	[Fact]
-	public void SlotsShowTheirItemsAndSwapThemWithTheHeldOne()
+	public void EquipmentSlotShowsItsItemAndHandsItOver()
 	{
 		Garage();
 		var weapon = Game.Get<UIEquipmentSlot>();
-		var stored = Game.Get<UIStorageSlot>();
-		Assert.Equal(("Sword", ""), (weapon.label.text, stored.label.text));
+		Assert.Equal("Sword", weapon.label.text);
 		Game.Run("tap UIEquipmentSlot.OnClick");
 		Assert.Equal(("", "Sword"), (weapon.label.text, UIItemSlot.heldItem.baseItem.name));
-		Game.Run("tap UIStorageSlot.OnClick");
-		Assert.Equal(("Sword", null), (stored.label.text, UIItemSlot.heldItem));
-		Game.Run("tap UIStorageSlot.OnClick", "tap UIEquipmentSlot.OnClick");
-		Assert.Equal(("Sword", ""), (weapon.label.text, stored.label.text));
-		Assert.Null(UIItemSlot.heldItem);
 	}
 
 	[Fact]

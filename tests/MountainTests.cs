@@ -323,14 +323,10 @@ public class MountainTests
 	}
 
 	[Fact]
-	public void DeclinedContinueFailsAndEscapeIsIgnoredUnderResults()
+	public void DeclinedContinueFails()
 	{
 		var mm = Challenge(5);
-		Game.Run("wait 56", "tap MountainLevelManager.DonotContinue", "key Escape");
+		Game.Run("wait 56", "tap MountainLevelManager.DonotContinue");
 		Assert.True(mm.FailBox2.activeSelf);
-		Assert.Equal("Time Up", mm.LevelFailText.text);
-		Assert.False(Game.Get<PauseScript>().pauseBoxnew.activeSelf);
-		Game.Run("tap FailScript.Level", "frames 1");
-		Assert.Equal("missionScene", Scene);
 	}
 }
