@@ -1159,7 +1159,7 @@ print("Cross");
             PlayerPrefs.SetInt("" + PlayerPrefs.GetInt("CarID") + "Torque", 48);
                 PlayerPrefs.SetFloat("Bus2_TourqueFill_Bar" , Bus2_TourqueFill_Bar.fillAmount);
         }
-        else if (PlayerPrefs.GetInt("Tcoins") >= 1000 && Bus2_TourqueFill_Bar.fillAmount <= 0.5f)
+        else if (PlayerPrefs.GetInt("Tcoins") >= 1000 && Bus2_TourqueFill_Bar.fillAmount <= 0.52f)
         {
             Bus2_TourqueFill_Bar.fillAmount = 0.6f;
             PlayerPrefs.SetInt("Tcoins", PlayerPrefs.GetInt("Tcoins") - 1000);
@@ -1276,7 +1276,7 @@ print("Cross");
             PlayerPrefs.SetInt("" + PlayerPrefs.GetInt("CarID") + "Torque", 48);
                 PlayerPrefs.SetFloat("Bus3_TourqueFill_Bar" , Bus3_TourqueFill_Bar.fillAmount);
         }
-        else if (PlayerPrefs.GetInt("Tcoins") >= 1000 && Bus3_TourqueFill_Bar.fillAmount <= 0.5f)
+        else if (PlayerPrefs.GetInt("Tcoins") >= 1000 && Bus3_TourqueFill_Bar.fillAmount <= 0.52f)
         {
             Bus3_TourqueFill_Bar.fillAmount = 0.6f;
             PlayerPrefs.SetInt("Tcoins", PlayerPrefs.GetInt("Tcoins") - 1000);
@@ -1393,7 +1393,7 @@ print("Cross");
             PlayerPrefs.SetInt("" + PlayerPrefs.GetInt("CarID") + "Torque", 48);
                 PlayerPrefs.SetFloat("Bus4_TourqueFill_Bar" , Bus4_TourqueFill_Bar.fillAmount);
         }
-        else if (PlayerPrefs.GetInt("Tcoins") >= 1000 && Bus4_TourqueFill_Bar.fillAmount <= 0.5f)
+        else if (PlayerPrefs.GetInt("Tcoins") >= 1000 && Bus4_TourqueFill_Bar.fillAmount <= 0.52f)
         {
             Bus4_TourqueFill_Bar.fillAmount = 0.6f;
             PlayerPrefs.SetInt("Tcoins", PlayerPrefs.GetInt("Tcoins") - 1000);
@@ -1745,14 +1745,14 @@ void UpgradeBarShowBUS1(){
               Bus2_TourqueFill_Bar.fillAmount = PlayerPrefs.GetFloat("Bus2_TourqueFill_Bar");
               Bus2_TourqueFillValue.text = PlayerPrefs.GetInt("2TorqueShow").ToString();
         }
-        // The dull-button limits for car 2 are taken as written. Acceleration reaches 0.8 and
-        // torque reaches 0.7 at their top tiers.
+        // The dull-button limits equal the fill that each top tier sets: acceleration 0.8, brakes
+        // 0.6 and torque 0.7.
         if ((PlayerPrefs.GetFloat("Bus2_AccelationFill_Bar") >= 0.8f))
         {
                 Bus2_AccelationValue_nextupdate.text = string.Empty;
             Bus2_AccelationValue.GetComponentInParent<Image>().sprite = dull_button;
         }
-        if ((PlayerPrefs.GetFloat("Bus2_BrakeFill_Bar") >= 0.5f))
+        if ((PlayerPrefs.GetFloat("Bus2_BrakeFill_Bar") >= 0.6f))
         {
             Bus2_BrakeFillValue_nextupdate.text = string.Empty;
             Bus2_BrakeFillValue.GetComponentInParent<Image>().sprite = dull_button;
@@ -1809,7 +1809,7 @@ void UpgradeBarShowBUS1(){
                 Bus3_AccelationValue_nextupdate.text = string.Empty;
             Bus3_AccelationValue.GetComponentInParent<Image>().sprite = dull_button;
         }
-        if ((PlayerPrefs.GetFloat("Bus3_BrakeFill_Bar") >= 0.5f))
+        if ((PlayerPrefs.GetFloat("Bus3_BrakeFill_Bar") >= 0.6f))
         {
             Bus3_BrakeFillValue_nextupdate.text = string.Empty;
             Bus3_BrakeFillValue.GetComponentInParent<Image>().sprite = dull_button;
@@ -1860,12 +1860,12 @@ void UpgradeBarShowBUS1(){
               Bus4_TourqueFill_Bar.fillAmount = PlayerPrefs.GetFloat("Bus4_TourqueFill_Bar");
               Bus4_TourqueFillValue.text = PlayerPrefs.GetInt("4TorqueShow").ToString();
         }
-        if ((PlayerPrefs.GetFloat("Bus4_AccelationFill_Bar") >= 0.85f))
+        if ((PlayerPrefs.GetFloat("Bus4_AccelationFill_Bar") >= 0.8f))
         {
                 Bus4_AccelationValue_nextupdate.text = string.Empty;
             Bus4_AccelationValue.GetComponentInParent<Image>().sprite = dull_button;
         }
-        if ((PlayerPrefs.GetFloat("Bus4_BrakeFill_Bar") >= 0.5f))
+        if ((PlayerPrefs.GetFloat("Bus4_BrakeFill_Bar") >= 0.6f))
         {
             Bus4_BrakeFillValue_nextupdate.text = string.Empty;
             Bus4_BrakeFillValue.GetComponentInParent<Image>().sprite = dull_button;

@@ -839,7 +839,7 @@ public partial class LevelManager : MonoBehaviour
         }
         else
         {
-            // timeScale is not reset on this path. It is still 0 from the pause menu.
+            Time.timeScale = 1;
             PlayerPrefs.SetInt("pauseLevel", 1);
             SceneManager.LoadScene("Home");
         }
@@ -1100,14 +1100,14 @@ public partial class LevelManager : MonoBehaviour
         if (playmode == PlayMode.Arrivial)
         {
             // This uses the same base as LevelCompleteMenu, then doubles it. For example, (1400 +
-            // 200) * 2 = 3200 coins. That is added on top of the amount LevelCompleteMenu already
-            // credited.
+            // 200) * 2 = 3200 coins. LevelCompleteMenu already credited the single amount, so this
+            // credits it once more.
             int jobdonebonus = (finishlineObj.StarCounter * 500) + (PlayerPrefs.GetInt("ArrivalLevelNum") * 100);
             finishTXT[2].text = "" + jobdonebonus + " X 2";
             finishTXT[3].text = "" + Bonusvalue + " X 2";
             doubleV = (jobdonebonus + Bonusvalue) * 2;
             finishTXT[4].text = "" + doubleV;
-            PlayerPrefs.SetInt("Tcoins", PlayerPrefs.GetInt("Tcoins") + doubleV);
+            PlayerPrefs.SetInt("Tcoins", PlayerPrefs.GetInt("Tcoins") + doubleV / 2);
         }
         else if (playmode == PlayMode.Checkpoint)
         {
@@ -1116,7 +1116,7 @@ public partial class LevelManager : MonoBehaviour
             finishTXT[3].text = "" + Bonusvalue + " X 2";
             doubleV = (jobdonebonus + Bonusvalue) * 2;
             finishTXT[4].text = "" + doubleV;
-            PlayerPrefs.SetInt("Tcoins", PlayerPrefs.GetInt("Tcoins") + doubleV);
+            PlayerPrefs.SetInt("Tcoins", PlayerPrefs.GetInt("Tcoins") + doubleV / 2);
         }
         else if (playmode == PlayMode.Parking)
         {

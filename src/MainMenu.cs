@@ -206,8 +206,6 @@ public class MainMenu : MonoBehaviour
 			{
 				HomeMode = MenuMode.FreeMode;
 				PlayerPrefs.SetInt("pauseLevel", 0);
-				// LevelMenu opens a level page only for Arrivial and Checkpoint. For Parking and
-				// FreeMode it just hides the main menu.
 				LevelMenu();
 			}
 			else
@@ -939,6 +937,10 @@ public class MainMenu : MonoBehaviour
 		else if (HomeMode == MenuMode.Checkpoint)
 		{
 			SeltoCheckPointLevelMenu();
+		}
+		else if (HomeMode == MenuMode.Parking || HomeMode == MenuMode.FreeMode)
+		{
+			LevelPageObj.SetActive(true);
 		}
 	}
 	public void GotoLevelMenu()

@@ -588,13 +588,13 @@ public class MountainLevelManager : MonoBehaviour
 
 		}
 		// Only a better star count is stored for the level.
+		// TotalStar grows by what the run raises the level's best by, so it stays the sum of the
+		// levels' best stars.
 		if(PlayerPrefs.GetInt("LEVEL"+level.levelno+"STAR")<StarValue)
 		{ 
+			PlayerPrefs.SetInt("TotalStar",PlayerPrefs.GetInt("TotalStar")+StarValue-PlayerPrefs.GetInt("LEVEL"+level.levelno+"STAR"));
 			PlayerPrefs.SetInt("LEVEL"+level.levelno+"STAR",StarValue);
 		}
-		// TotalStar grows by the level's stored best, not by this run's stars. For example, a best
-		// of 3 with a 1-star run adds 3.
-		PlayerPrefs.SetInt("TotalStar",PlayerPrefs.GetInt("TotalStar")+PlayerPrefs.GetInt("LEVEL"+level.levelno+"STAR"));
 		PassengerComfertBonusCalCulation();
 		labelShow();
 		StartCoroutine(CompleteBox.GetComponent<completeScript>().StarShow());
@@ -645,9 +645,8 @@ public class MountainLevelManager : MonoBehaviour
 			levelRewardShow.text=levelRewardValue+" x 2";
 			PassengerComfertBonusshow.text=PassengerComfertBonus+" x 2";
 			TimeBonus.text=TimeBonusValue+" x 2";
-			// With double rewards, only the displayed total is doubled. TotalBonus itself stays
-			// single.
-			TotalValueShow.text=(2*TotalBonus).ToString();
+			TotalBonus=2*TotalBonus;
+			TotalValueShow.text=TotalBonus.ToString();
 		}
 	
 	}

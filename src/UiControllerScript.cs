@@ -11,9 +11,9 @@ public class UiControllerScript : MonoBehaviour {
 	{
 		// Seeds 500 coins only on first launch. The HasKey check keeps an existing balance, even a
 		// balance of zero.
-		if (!PlayerPrefs.HasKey ("COIN")){
+		if (!PlayerPrefs.HasKey ("Tcoins")){
 			print ("coin");
-			PlayerPrefs.SetInt ("COIN",500);
+			PlayerPrefs.SetInt ("Tcoins",500);
 		
 		}
 
@@ -35,7 +35,7 @@ public class UiControllerScript : MonoBehaviour {
 
 
 		// Re-read every frame so coins changed by other screens show without a refresh call.
-		coinlebel.text = PlayerPrefs.GetInt ("COIN").ToString();
+		coinlebel.text = PlayerPrefs.GetInt ("Tcoins").ToString();
 		// Once specialOffer is 1, the offer stays hidden on every later frame.
 		if (PlayerPrefs.GetInt ("specialOffer") == 1) {
 			SpecialOfferkit.SetActive (false);

@@ -281,6 +281,7 @@ public class adMobManager : MonoBehaviour {
 
 	public void ShowRewardBasedVideoOffroad ()
 	{
+		if (mainmenuObj == null) mainmenuObj = FindObjectOfType<MainMenu> ();
 
 		if (rewardBasedVideo2.IsLoaded ()) {
 			
@@ -296,6 +297,7 @@ public class adMobManager : MonoBehaviour {
 
 	public void ShowRewardBasedVideoExplore ()
 	{
+		if (mainmenuObj == null) mainmenuObj = FindObjectOfType<MainMenu> ();
 
 		if (rewardBasedVideo3.IsLoaded ()) {
 			

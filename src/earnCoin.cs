@@ -19,8 +19,7 @@ public class earnCoin : MonoBehaviour
 		if(PlayerPrefs.GetInt("DownloadGAmeCoin")==0)
 		{
 			PlayerPrefs.SetInt ("DownloadGAmeCoin",1);
-			// These rewards go to "COIN", not the "Tcoins" key used by the result screen.
-			PlayerPrefs.SetInt ("COIN",PlayerPrefs.GetInt("COIN")+5000);
+			PlayerPrefs.SetInt ("Tcoins",PlayerPrefs.GetInt("Tcoins")+5000);
 		}
 		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.bikeraceworld");
 		Cross ();
@@ -31,7 +30,7 @@ public class earnCoin : MonoBehaviour
 		if(PlayerPrefs.GetInt("youtube")==0)
 		{
 			PlayerPrefs.SetInt ("youtube",1);
-			PlayerPrefs.SetInt ("COIN",PlayerPrefs.GetInt("COIN")+1000);
+			PlayerPrefs.SetInt ("Tcoins",PlayerPrefs.GetInt("Tcoins")+1000);
 		}
 		Application.OpenURL ("https://www.youtube.com/channel/EXAMPLE_CHANNEL_ID");
 		Cross ();
@@ -42,7 +41,7 @@ public class earnCoin : MonoBehaviour
 		if(PlayerPrefs.GetInt("FbookCoin")==0)
 		{
 			PlayerPrefs.SetInt ("FbookCoin",1);
-			PlayerPrefs.SetInt ("COIN",PlayerPrefs.GetInt("COIN")+1000);
+			PlayerPrefs.SetInt ("Tcoins",PlayerPrefs.GetInt("Tcoins")+1000);
 		}
 		Application.OpenURL ("https://www.facebook.com/example-studio/");
 		Cross ();

@@ -62,6 +62,10 @@ public class AdsTests
 		string o = Game.Run("tap adMobManager.ShowRewardBasedVideoEarn", "tap adMobManager.ShowRewardBasedVideoEarn");
 		Assert.Equal(2, Count(o, "AdMob rewarded video shown: YOUR_REWARDED_AD_UNIT_ID_EARN"));
 		Assert.Equal(2500, PlayerPrefs.GetInt("Tcoins"));
+		Game.Load("GarageScene");
+		Game.Run("frames 1");
+		Game.Load("Home");
+		Game.Run("frames 2");
 		Assert.Contains("AdMob rewarded video shown: YOUR_REWARDED_AD_UNIT_ID_OFFROAD", Game.Run("tap adMobManager.ShowRewardBasedVideoOffroad"));
 		Assert.True(On("ModeMenuObj") && !On("MainMenuObj"));
 		Assert.Contains("AdMob rewarded video shown: YOUR_REWARDED_AD_UNIT_ID_EXPLORE", Game.Run("tap adMobManager.ShowRewardBasedVideoExplore", "frames 1"));

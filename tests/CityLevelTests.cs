@@ -98,7 +98,7 @@ public class CityLevelTests
 		Assert.Equal(3, PlayerPrefs.GetInt("LevelStarAR1"));
 		Assert.Equal(10f, PlayerPrefs.GetFloat("ArrivalSeconds1"));
 		Game.Run("tap LevelManager.DoubleRewardShow");
-		Assert.Equal(1800 + 3600, PlayerPrefs.GetInt("Tcoins"));
+		Assert.Equal(3600, PlayerPrefs.GetInt("Tcoins")); // the doubled total shown
 		Assert.False(lm.dbrewardBtn.activeSelf);
 		Game.Run("tap LevelManager.LevComptBacktoHome", "frames 1");
 		Assert.Equal(2, PlayerPrefs.GetInt("TravelledDistance"));
@@ -113,6 +113,9 @@ public class CityLevelTests
 		Game.Run("tap LevelManager.DonotContinue");
 		Assert.True(lm.levFailedObj2.activeSelf);
 		Assert.Single(new[] { lm.Car1, lm.Car2, lm.Car3 }, c => c.activeSelf);
+		Game.Run("tap LevelManager.ToLevelPage", "frames 1");
+		Assert.True(Game.Get<MainMenu>().LevelPageObj.activeSelf);
+		Play(3);
 		Game.Run("tap LevelManager.ToLevelPage", "frames 1");
 		Assert.True(Game.Get<MainMenu>().LevelPageObj.activeSelf);
 
@@ -162,6 +165,7 @@ public class CityLevelTests
 		Assert.Equal("Home", SceneManager.GetActiveScene().name);
 		Assert.True(Game.Get<MainMenu>().LevelPageObj.activeSelf); // Home reads pauseLevel and opens the level page
 		Assert.Equal(0, PlayerPrefs.GetInt("pauseLevel"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]

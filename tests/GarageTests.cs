@@ -147,4 +147,15 @@ public class GarageTests
 		Assert.True(cs.Bus6_AccelationFill_Bar.fillAmount > 0.6f);
 		Assert.Equal(cs.Bus6_AccelationFill_Bar.fillAmount, PlayerPrefs.GetFloat("Bus6_AccelationFill_Bar"));
 	}
+
+	[Fact]
+	public void MiddleTierSellsAtItsPriceAndRestoredButtonsDullOnlyAtTheTopTier()
+	{
+		var cs = Garage("pref Car1 3", "pref Car3 3", "pref Tcoins 1000", "pref Bus2_TourqueFill_Bar 0.52", "pref Bus2_BrakeFill_Bar 0.5", "pref Bus4_AccelationFill_Bar 0.8");
+		Game.Run("tap CarSelect.NextCar", "tap CarSelect.Upgrade", "tap CarSelect.BUS2_TOURQUE");
+		Assert.Equal((0.6f, 0), (cs.Bus2_TourqueFill_Bar.fillAmount, Pref("Tcoins")));
+		Assert.NotSame(cs.dull_button, cs.Bus2_BrakeFillValue.GetComponentInParent<Image>().sprite);
+		Game.Run("tap CarSelect.BackfromupgradetoGarage", "tap CarSelect.NextCar", "tap CarSelect.NextCar", "tap CarSelect.Upgrade");
+		Assert.Same(cs.dull_button, cs.Bus4_AccelationValue.GetComponentInParent<Image>().sprite);
+	}
 }

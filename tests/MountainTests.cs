@@ -37,7 +37,7 @@ public class MountainTests
 		Assert.Equal("500", hub.coinlebel.text);
 		Assert.True(Game.Find("EarnCoinMenu").activeSelf);
 		string said = Game.Run("tap earnCoin.GameDownLOadCoin", "tap earnCoin.youtube", "tap earnCoin.FbookCoin", "tap earnCoin.GameDownLOadCoin");
-		Assert.Equal(7500, PlayerPrefs.GetInt("COIN"));
+		Assert.Equal(7500, PlayerPrefs.GetInt("Tcoins"));
 		Assert.Equal("7500", hub.coinlebel.text);
 		Assert.Equal(4, said.Split('\n').Count(l => l.StartsWith("OpenURL https://")));
 		Assert.False(Game.Find("EarnCoinMenu").activeSelf);
@@ -75,11 +75,11 @@ public class MountainTests
 	public void GarageKeepsASavedBalanceAndEachScreenHandlesEscape()
 	{
 		Game.Reset();
-		PlayerPrefs.SetInt("COIN", 0);
+		PlayerPrefs.SetInt("Tcoins", 0);
 		Game.Load("GarageScene");
 		Game.Run("frames 1", "tap UiControllerScript.BAckSpecial");
 		var hub = Game.Get<UiControllerScript>();
-		Assert.Equal((0, "0"), (PlayerPrefs.GetInt("COIN"), hub.coinlebel.text));
+		Assert.Equal((0, "0"), (PlayerPrefs.GetInt("Tcoins"), hub.coinlebel.text));
 		Assert.Equal(UITweener.Played.Reset, hub.specialofferBoard.GetComponent<TweenScale>().played);
 		Assert.False(hub.bluebg.activeSelf);
 		Game.Run("tap UiControllerScript.PLAY");
@@ -201,11 +201,11 @@ public class MountainTests
 		Game.Run("tap FailScript.Retry", "frames 1");
 		Assert.Equal("level all", Scene);
 		Assert.True(Mm.Level5.activeSelf && !Mm.FailBox2.activeSelf);
-		// A finish under 5 s left earns 1 star; the better best is kept, and TotalStar grows by that best.
+		// A finish under 5 s left earns 1 star; the better best is kept, and TotalStar grows only when a best is raised.
 		Game.Run("wait 51");
 		Game.Run(Wheels("Endpos5"));
 		Assert.Equal(1, Mm.StarValue);
-		Assert.Equal((2, 2), (PlayerPrefs.GetInt("LEVEL5STAR"), PlayerPrefs.GetInt("TotalStar")));
+		Assert.Equal((2, 0), (PlayerPrefs.GetInt("LEVEL5STAR"), PlayerPrefs.GetInt("TotalStar")));
 	}
 
 	[Fact]
@@ -303,9 +303,20 @@ public class MountainTests
 	}
 
 	[Fact]
+	public void BoughtDoubleRewardsPayTheDoubledTotalShown()
+	{
+		var mm = Challenge(5, ("SELECTED_BUS", 3), ("FirstRun", 3), ("doubleReward", 1));
+		Game.Run("wait 46");
+		Game.Run(Wheels("Endpos5"));
+		Assert.Equal("2850", mm.TotalValueShow.text);
+		Game.Run("frames 5", "tap completeScript.Home");
+		Assert.Equal(2850, PlayerPrefs.GetInt("Tcoins"));
+	}
+
+	[Fact]
 	public void LastMissionKeepsProgressCappedAndReplaysItself()
 	{
-		var mm = Challenge(20, ("MISSION", 19), ("LEVEL20STAR", 3));
+		var mm = Challenge(20, ("MISSION", 19), ("LEVEL20STAR", 3), ("TotalStar", 3));
 		Assert.False(mm.unlockAll.GetComponent<BoxCollider>().enabled);
 		Game.Run(Wheels("Endpos20"));
 		Assert.True(mm.CompleteBox.activeSelf);
