@@ -101,6 +101,7 @@ public static class Commands
 				Image i => "sprite " + (i.sprite != null ? i.sprite.name : "none") + string.Format(Inv, " fill {0:0.##}", i.fillAmount),
 				UILabel l => "text \"" + l.text + "\"",
 				UISprite s => "sprite " + s.spriteName + string.Format(Inv, " fill {0:0.##}", s.fillAmount),
+				Renderer r when r.material != null => string.Format(Inv, "colour ({0:0.##}, {1:0.##}, {2:0.##})", r.material.color.r, r.material.color.g, r.material.color.b),
 				_ => null
 			};
 			if (what != null) Console.WriteLine("  " + c.gameObject.name + (c.gameObject.activeInHierarchy ? "" : " (inactive)") + ": " + what);

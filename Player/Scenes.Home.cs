@@ -1,4 +1,5 @@
 // Scenes 0 and 1: the loading screen and the Home menu (menus, garage, level list, ads, offers, permissions).
+using System.Linq;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
@@ -91,7 +92,15 @@ public static partial class Scenes
 		cs.suspensionbar = Obj("suspensionbar", cs.custmisepanel);
 		foreach (var s in new[] { "CamberFront", "CamberRear" }) Add<Slider>(s, cs.camberbar);
 		foreach (var s in new[] { "SuspensionFront", "SuspensionRear" }) Add<Slider>(s, cs.suspensionbar);
-		Add<ChangeMaterials>("ChangeMaterials").materials = new Material[6];
+		// Each car's body wears its paint material; the colour panel has one button a colour.
+		var paint = Add<ChangeMaterials>("ChangeMaterials");
+		paint.colors = new[] { Color.white, Color.red, Color.green, Color.blue };
+		paint.materials = new Material[6];
+		for (int i = 0; i < 6; i++)
+			cs.cars[i].AddComponent<MeshRenderer>().material = paint.materials[i] = (Material)Make(null, typeof(Material), "Paint" + i);
+		cs.colorpanel = Obj("colorpanel", garage);
+		foreach (int i in Enumerable.Range(0, paint.colors.Length))
+			Add<Button>("Colour" + i, cs.colorpanel).onClick.AddListener(() => paint.ChangeColor(i));
 
 		var ad = Add<adMobManager>("adMobManager");
 		ad.concentPromptObj = mm.gdprObj;

@@ -137,6 +137,17 @@ public class GarageTests
 	}
 
 	[Fact]
+	public void PaintChosenForTheShownCarStaysOnApplyAndCancelRestoresIt()
+	{
+		Garage();
+		Color Paint(string car) => Game.Find(car).GetComponent<MeshRenderer>().material.color;
+		Game.Run("tap CarSelect.Custmise", "tap CarSelect.BodyPaint", "tap Colour1/Button.onClick", "tap CarSelect.Apply");
+		Assert.Equal(Color.red, Paint("Car0"));
+		Game.Run("tap CarSelect.Custmise", "tap CarSelect.BodyPaint", "tap Colour2/Button.onClick", "tap CarSelect.BacktoCustmiseWithoutApply");
+		Assert.Equal((Color.red, Color.white), (Paint("Car0"), Paint("Car1")));
+	}
+
+	[Fact]
 	public void OtherCarsUpgradeFromTheirOwnFirstTier()
 	{
 		var cs = Garage("pref Car5 3", "pref Tcoins 500");

@@ -32,7 +32,10 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 	}
 
-	public class Renderer : Component { }
+	public class Renderer : Component
+	{
+		public Material material;
+	}
 	public class MeshRenderer : Renderer { }
 
 	public static class Physics
