@@ -76,12 +76,24 @@ public static class Commands
 		Component comp = objName != null ? Find(objName).GetComponent(type)
 			: EngineLoop.AllObjects.OrderBy(go => go.activeInHierarchy ? 0 : 1).Select(go => go.GetComponent(type)).FirstOrDefault(c => c != null);
 		if (comp == null) throw new ArgumentException("no " + target);
-		if (comp is Button button) { button.onClick.Invoke(); return; }
-		var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-			.First(m => m.Name == cm[1] && m.GetParameters().Length == (arg == null ? 0 : 1));
-		object[] args = arg == null ? new object[0] : new[] { Arg(arg, method.GetParameters()[0].ParameterType) };
-		try { method.Invoke(comp, args); }
-		catch (TargetInvocationException e) { Console.WriteLine("Exception in " + type.Name + "." + method.Name + ": " + e.InnerException); }
+		if (comp is Button button && !(button.gameObject.activeInHierarchy && button.interactable)) { Console.WriteLine("tap: " + target + " cannot be pressed now"); return; }
+		var before = PurchaseKeys.ToDictionary(k => k, k => PlayerPrefs.HasKey(k) ? PlayerPrefs.GetInt(k) : (int?)null);
+		if (comp is Button b) b.onClick.Invoke();
+		else
+		{
+			var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+				.First(m => m.Name == cm[1] && m.GetParameters().Length == (arg == null ? 0 : 1));
+			object[] args = arg == null ? new object[0] : new[] { Arg(arg, method.GetParameters()[0].ParameterType) };
+			try { method.Invoke(comp, args); }
+			catch (TargetInvocationException e) { Console.WriteLine("Exception in " + type.Name + "." + method.Name + ": " + e.InnerException); }
+		}
+		// Only a purchase turns a purchase key on: a tap that does so is undone (moving it on from 1 stays allowed).
+		foreach (var k in PurchaseKeys.Where(k => (before[k] ?? 0) == 0 && PlayerPrefs.GetInt(k) != 0))
+		{
+			if (before[k] == null) PlayerPrefs.DeleteKey(k);
+			else PlayerPrefs.SetInt(k, 0);
+			Console.WriteLine("tap: " + k + " is written only by a purchase");
+		}
 	}
 
 	// A component argument (a slider handed to its handler, as the inspector wires it) is named by its object.
@@ -101,6 +113,8 @@ public static class Commands
 				Image i => "sprite " + (i.sprite != null ? i.sprite.name : "none") + string.Format(Inv, " fill {0:0.##}", i.fillAmount),
 				UILabel l => "text \"" + l.text + "\"",
 				UISprite s => "sprite " + s.spriteName + string.Format(Inv, " fill {0:0.##}", s.fillAmount),
+				Animator a => "flags " + string.Join(" ", EngineLoop.Flags(a)),
+				AudioSource s => (s.isPlaying ? "plays" : "silent") + (s.mute ? ", muted" : "") + (s.enabled ? "" : ", disabled"),
 				Renderer r when r.material != null => string.Format(Inv, "colour ({0:0.##}, {1:0.##}, {2:0.##})", r.material.color.r, r.material.color.g, r.material.color.b),
 				_ => null
 			};

@@ -40,8 +40,7 @@ public static partial class Scenes
 		hero.AddComponent<EquipItems>().itemIDs = new[] { 0, 2 };
 		Add<InvAttachmentPoint>("Hand", hero).slot = InvBaseItem.Slot.Weapon;
 		var models = Obj("ItemModels");
-		Obj("SwordModel", models);
-		Obj("ShieldModel", models);
+		db.items[0].attach = Obj("SwordModel", models);
 		Add<EquipRandomItem>("EquipRandomButton").equipment = equipment;
 		var eqSlot = Add<UIEquipmentSlot>("WeaponSlot");
 		eqSlot.equipment = equipment;

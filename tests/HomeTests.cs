@@ -186,6 +186,8 @@ public class HomeTests
 	public void WithNothingBoughtTheOffersStayAndNoSuccessPromptOpens()
 	{
 		Home();
+		Game.Run("tap MainMenu.OkPromptUnlock");
+		Assert.False(PlayerPrefs.HasKey("UnlockAll"));
 		for (int load = 0; load < 2; load++, Reload())
 		{
 			Assert.True(On("spacialofferBtn") && On("UnlockAll") && On("UnlockAllArrival") && On("UnlockAllCheckpoint"));

@@ -74,35 +74,16 @@ public class InventoryTests
 	}
 
 	[Fact]
-	public void AttachmentPointHoldsOneCopyOfThePrefab()
-	{
-		Garage();
-		var hand = Game.Get<InvAttachmentPoint>();
-		Game.Run("move Hand 1 2 3");
-		var copy = hand.Attach(Game.Find("SwordModel"));
-		Assert.Equal(("SwordModel(Clone)", true), (copy.name, copy.activeInHierarchy));
-		Assert.Same(hand.transform, copy.transform.parent);
-		Assert.Equal(Vector3.zero, copy.transform.localPosition);
-		Assert.Equal(new Vector3(1, 2, 3), copy.transform.position);
-		Assert.Same(copy, hand.Attach(Game.Find("SwordModel")));
-		var shield = hand.Attach(Game.Find("ShieldModel"));
-		Game.Run("frames 1");
-		Assert.True(copy == null);
-		Assert.Same(shield.transform, hand.transform.GetChild(0));
-		hand.Attach(null);
-		Game.Run("frames 1");
-		Assert.True(shield == null);
-		Assert.Empty(hand.GetComponentsInChildren<Transform>().Skip(1));
-	}
-
-	[Fact]
-	public void EquipmentSlotShowsItsItemAndHandsItOver()
+	public void EquippedSwordHangsAtTheHandUntilTheSlotHandsItOver()
 	{
 		Garage();
 		var weapon = Game.Get<UIEquipmentSlot>();
+		var sword = Game.Find("SwordModel(Clone)");
+		Assert.Same(Game.Find("Hand").transform, sword.transform.parent);
 		Assert.Equal("Sword", weapon.label.text);
-		Game.Run("tap UIEquipmentSlot.OnClick");
+		Game.Run("tap UIEquipmentSlot.OnClick", "frames 1");
 		Assert.Equal(("", "Sword"), (weapon.label.text, UIItemSlot.heldItem.baseItem.name));
+		Assert.True(sword == null);
 	}
 
 	[Fact]

@@ -143,8 +143,18 @@ public class MusicTests : IDisposable
 		Game.Run(Click<ResetBtn>());
 		Assert.Equal("", PlayerPrefs.GetString("path"));
 		Assert.False(lm.playmusicBtn.interactable || lm.textcanvas.activeSelf || lm.musciSRObj.isfilecloseed);
-		Game.Run("wait 2.5");
-		Assert.False(Selection.isPlaying);
+		Game.Run("wait 2.5", Click<CloseBtn>());
+		Assert.False(Selection.isPlaying || lm.loadingMusicObj.activeSelf);
+	}
+
+	[Fact]
+	public void AFileThatIsNotSoundIsNotPlayed()
+	{
+		var lm = City();
+		string fake = Song("fake.mp3");
+		File.WriteAllText(fake, "not a song");
+		Game.Run("tap LevelManager.musicWork", "wait 1.1", "tap DemoCaller.OnFileSelected " + fake, "wait 2.1", "tap LevelManager.musicBAcktoGamePlay");
+		Assert.False(Selection.isPlaying || lm.playpause.activeSelf);
 	}
 
 	// The play and reset buttons reach the mountain manager of the scene's MODE.

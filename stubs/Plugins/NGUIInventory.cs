@@ -1,5 +1,5 @@
 // Stand-in for NGUI's inventory example: base items kept in databases found by id, equipment with one item per slot,
-// storage with numbered slots, and slots whose click swaps the item held with their own.
+// storage with numbered slots, and slots whose click swaps the item held with their own; equipping attaches the item's model.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,6 +9,7 @@ public class InvBaseItem
 	public string name;
 	public Slot slot;
 	public int minItemLevel, maxItemLevel;
+	public GameObject attach; // the model shown at the attachment points of its slot
 }
 
 public class InvGameItem
@@ -55,6 +56,10 @@ public class InvEquipment : MonoBehaviour
 		if (item != null && item.baseItem.slot != slot) return item;
 		InvGameItem prev = GetItem(slot);
 		items[slot] = item;
+		// The game's attachment points (InvAttachmentPoint, which this assembly cannot name) of the slot show its model.
+		foreach (MonoBehaviour point in GetComponentsInChildren<MonoBehaviour>())
+			if (point.GetType().Name == "InvAttachmentPoint" && Equals(point.GetType().GetField("slot").GetValue(point), slot))
+				point.GetType().GetMethod("Attach").Invoke(point, new object[] { item != null ? item.baseItem.attach : null });
 		return prev;
 	}
 

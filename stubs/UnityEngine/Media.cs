@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 
 namespace UnityEngine
 {
@@ -34,7 +35,7 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		internal readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void SetBool(string name, bool value) => bools[name] = value;
 		public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
 	}
@@ -78,8 +79,14 @@ namespace UnityEngine
 		public AudioClip GetAudioClip(bool threeD, bool stream) => new AudioClip
 		{
 			name = Path.GetFileName(path ?? ""),
-			loadState = bytes != null ? AudioDataLoadState.Loaded : AudioDataLoadState.Failed
+			loadState = IsAudio(bytes) ? AudioDataLoadState.Loaded : AudioDataLoadState.Failed
 		};
+
+		// Audio content only: WAV (RIFF....WAVE), MP3 (an ID3 tag or an MPEG frame sync, FF Ex/Fx) or Ogg (OggS).
+		static bool IsAudio(byte[] b) => b != null && b.Length >= 4 &&
+			(Has(b, 0, "RIFF") && Has(b, 8, "WAVE") || Has(b, 0, "ID3") || Has(b, 0, "OggS") || b[0] == 0xFF && b[1] >= 0xE0);
+
+		static bool Has(byte[] b, int at, string text) => b.Length >= at + text.Length && Encoding.ASCII.GetString(b, at, text.Length) == text;
 
 		// Takes the picture's size from a PNG or JPEG header; anything else leaves the texture as it was.
 		public void LoadImageIntoTexture(Texture2D tex)

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's platform services: PlayerPrefs in memory, Input driven by the host, Android Java calls (no Java VM), Social with no platform signed in.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine
@@ -16,6 +17,7 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) => store[key] = value;
 		public static void SetString(string key, string value) => store[key] = value;
 		public static bool HasKey(string key) => store.ContainsKey(key);
+		public static void DeleteKey(string key) => store.Remove(key);
 		public static void DeleteAll() => store.Clear();
 	}
 
@@ -63,6 +65,7 @@ namespace UnityEngine
 		public static void MouseTo(float x, float y) => Input.MoveTo(x, y, false);
 		public static void Click(float x, float y) => Input.MoveTo(x, y, true);
 		public static IEnumerable<KeyValuePair<string, object>> Prefs() => PlayerPrefs.store;
+		public static IEnumerable<string> Flags(Animator a) => a.bools.Where(b => b.Value).Select(b => b.Key);
 	}
 
 	public class AndroidJavaObject
