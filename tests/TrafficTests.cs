@@ -8,16 +8,18 @@ public class TrafficTests
 {
 	static AICarScript Car(string name = "AICar0") => Game.Find(name).GetComponent<AICarScript>();
 
-	static AICarScript City()
+	// held: AICar0 and AICar2 are kept where they stand (kinematic), as if blocked.
+	static AICarScript City(bool held = false)
 	{
 		Game.Start("Play2", ("CityMode", 1), ("ArrivalHelp", 1));
+		if (held) Car().rigid.isKinematic = Car("AICar2").rigid.isKinematic = true;
 		return Car();
 	}
 
 	[Fact]
 	public void AICarSteersToEachWaypointInTurn()
 	{
-		var ai = City();
+		var ai = City(true);
 		Assert.Equal(Enumerable.Range(0, 8).Select(i => "Waypoint" + i), ai.path.Select(t => t.name));
 		Assert.Equal(0f, ai.wheelFL.steerAngle, 3);
 		Game.Run("move AICar0 -130 0 210");
@@ -40,10 +42,17 @@ public class TrafficTests
 		Assert.Equal(ai.maxTorque, ai.wheelRR.motorTorque);
 		Assert.Equal(0f, ai.wheelFL.motorTorque);
 		Assert.Equal(0f, ai.wheelRL.brakeTorque);
-		Game.Run("move PlayerCar0 -100 0 219", "trigger BRSensor PlayerCar0", "frames 1");
+		Game.Run("wait 1");
+		float speed = ai.rigid.velocity.magnitude;
+		Game.Run("move PlayerCar0 -100 0 " + (ai.transform.position.z + 10), "trigger BRSensor PlayerCar0", "frames 1");
 		Assert.True(ai.isBreakFront);
 		Assert.Equal(ai.decellarationSpeed, ai.wheelRL.brakeTorque);
 		Assert.Equal(ai.decellarationSpeed, ai.wheelRR.brakeTorque);
+		Assert.True(ai.rigid.velocity.magnitude < speed);
+		Game.Run("wait 1");
+		Assert.Equal(0f, ai.rigid.velocity.magnitude); // stopped, though Move keeps the motor torque on
+		Game.Run("wait 1.5");
+		Assert.True(ai.reversing && ai.rigid.velocity.z < 0); // held still for 2 s: it backs away
 		Game.Run("move PlayerCar0 0 0 0", "trigger BRSensor PlayerCar0 exit", "frames 1");
 		Assert.False(ai.isBreakFront);
 		Assert.Equal(0f, ai.wheelRL.brakeTorque);
@@ -52,7 +61,7 @@ public class TrafficTests
 	[Fact]
 	public void AICarSteersAwayFromObstaclesAndSensorsFlagWhatEnters()
 	{
-		var ai = City();
+		var ai = City(true);
 		foreach (var other in new[] { "Road", "AICar2", "FSLSensor", "WheelColliderFL" })
 			Game.Run("trigger FSRSensor " + other);
 		Assert.False(ai.isfrontSTRTsensor);
@@ -74,8 +83,9 @@ public class TrafficTests
 	[Fact]
 	public void StuckCarsReverseThenRespawnOneAtATime()
 	{
-		var ai = City();
+		var ai = City(true);
 		var other = Car("AICar2");
+		Vector3 held = other.transform.position;
 		ai.transform.eulerAngles = new Vector3(0, 45, 0);
 		Game.Run("wait 2.1");
 		Assert.True(ai.reversing);
@@ -86,7 +96,7 @@ public class TrafficTests
 		Assert.Equal(new Vector3(-100, 0, -100), ai.transform.position); // waypoint 0, the one before its target
 		Assert.Equal(1f, ai.transform.forward.z, 3); // facing along it
 		Assert.True(PathScripts.isreadytospawn);
-		Assert.Equal(new Vector3(240, 0, -100), other.transform.position);
+		Assert.Equal(held, other.transform.position);
 		Game.Run("wait 5");
 		Assert.Equal(new Vector3(500, 0, -100), other.transform.position);
 		Assert.Equal(270f, other.transform.eulerAngles.y, 2);
@@ -110,10 +120,21 @@ public class TrafficTests
 		Assert.Equal(0.4f, fl.position.y, 3); // on the road: one radius above the contact point
 		Game.Run("move AICar0 -130 0.3 210", "frames 1");
 		Assert.Equal(0.5f, fl.position.y, 3); // off the ground: hangs at full suspension below its collider
-		// No solver turns the wheel here; this stands for the collider turning at 120 rpm (14.4 degrees a step).
-		typeof(WheelCollider).GetProperty("rpm").SetValue(Car().wheelRL, 120f);
-		Game.Run("frames 5");
-		Assert.Equal(72f, rl.localEulerAngles.x, 1);
+	}
+
+	[Fact]
+	public void AICarDrivesRoundACornerOfItsPath()
+	{
+		City();
+		var ai = Car("AICar2");
+		Transform rl = ai.GetComponentsInChildren<AIWheelScript>().First(w => w.myWheelCollider == ai.wheelRL).transform;
+		Game.Run("wait 17");
+		Assert.Equal(1, ai.currentPathObj); // past the corner waypoint 0 at (-100, 0, -100)
+		Assert.True(ai.transform.position.z > -50 && Mathf.Abs(ai.transform.position.x + 100) < 5);
+		Assert.True(ai.transform.forward.z > 0.99f); // heading up the next side
+		Vector3 up = rl.up;
+		Game.Run("frames 1");
+		Assert.True(up != rl.up); // the wheel mesh rolls
 	}
 
 	[Fact]
@@ -133,7 +154,7 @@ public class TrafficTests
 	[Fact]
 	public void ReversingCarSteersTheOtherWay()
 	{
-		var ai = City();
+		var ai = City(true);
 		Game.Run("wait 2.05");
 		Assert.True(ai.reversing);
 		Game.Run("move PlayerCar0 -94.5 0 219");
@@ -143,9 +164,10 @@ public class TrafficTests
 	[Fact]
 	public void TopSensorIgnoresItsOwnCar()
 	{
-		var ai = City();
+		var ai = City(true);
+		Vector3 held = ai.transform.position;
 		Game.Run("trigger TopSensor AICar0", "trigger TopSensor Road");
-		Assert.Equal(new Vector3(-100, 0, 210), ai.transform.position);
+		Assert.Equal(held, ai.transform.position);
 		Assert.Equal(1, ai.currentPathObj);
 		Assert.False(PathScripts.isreadytospawn);
 	}

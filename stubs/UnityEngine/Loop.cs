@@ -56,7 +56,10 @@ namespace UnityEngine
 			foreach (var b in scripts) if (!b.started && b.live) { b.started = true; Send(b, "Start"); }
 			Time.inFixed = true;
 			for (Time.fixedAcc += Time.delta; Time.timeScale > 0 && Time.fixedAcc >= 0.02 - 1e-6; Time.fixedAcc -= 0.02)
+			{
 				foreach (var b in scripts) if (b.started && b.live) Send(b, "FixedUpdate");
+				Physics.Drive();
+			}
 			Time.inFixed = false;
 			foreach (var b in scripts) if (b.started && b.live) Send(b, "Update");
 

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine's physics and cameras: colliders and rigidbodies keep their values (no solver), ray-versus-box raycasts, a perspective camera ray.
+// Stand-in for the Unity engine's physics and cameras: colliders and rigidbodies keep their values (no solver), wheeled bodies are driven by a plain integrator, ray-versus-box raycasts, a perspective camera ray.
 using System;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -38,6 +39,28 @@ namespace UnityEngine
 	public static class Physics
 	{
 		const int DefaultRaycastLayers = ~(1 << 2);
+
+		// A stand-in for the vehicle physics, after each fixed step's FixedUpdate (no solver, no collisions): an active, non-kinematic
+		// body with wheel colliders gains forward speed from their motor torque (0.03 m/s² per N·m: an AI car's 2x50 give 3 m/s²;
+		// negative drives backwards), loses it to their brakes (0.4 m/s² per N·m: its 2x10 give 8 m/s², as a car brakes harder than it
+		// speeds up; down to 0, never past), yaws by its front wheels' mean steer in proportion to that speed (a 2.5 m wheelbase) and
+		// moves along its heading; its velocity and each wheel's rpm follow that speed.
+		internal static void Drive()
+		{
+			foreach (var body in EngineLoop.AllObjects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody>()).Where(r => r != null && !r.isKinematic))
+			{
+				Transform t = body.transform;
+				var wheels = body.GetComponentsInChildren<WheelCollider>();
+				if (wheels.Length == 0) continue;
+				float dt = Time.fixedDeltaTime, v = (Quaternion.Inverse(t.rotation) * body.velocity).z + wheels.Sum(w => w.motorTorque) * 0.03f * dt;
+				float brake = wheels.Sum(w => w.brakeTorque) * 0.4f * dt;
+				v = v > 0 ? Math.Max(0, v - brake) : Math.Min(0, v + brake);
+				t.Rotate(0, v * wheels.Where(w => t.InverseTransformPoint(w.transform.position).z > 0).Select(w => w.steerAngle).DefaultIfEmpty().Average() / 2.5f * dt, 0);
+				t.position += t.forward * v * dt;
+				body.velocity = t.forward * v;
+				foreach (var w in wheels) w.rpm = v / (2 * (float)Math.PI * w.radius) * 60;
+			}
+		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) =>
 			Raycast(ray.origin, ray.direction, out hit, maxDistance, layerMask);
