@@ -92,13 +92,12 @@ public class GarageTests
 		Game.Run("tap CarSelect.BodyPaint");
 		Assert.True(On("colorpanel") && On("greedyadsObj"));
 		var paint = cs.materialScript.materials[0];
-		paint.color = Color.red;
-		Game.Run("tap CarSelect.Apply");
+		Game.Run("tap Colour1/Button.onClick", "tap CarSelect.Apply");
 		Assert.True(On("TopGarage") && !On("custmisepanel"));
-		Game.Run("tap CarSelect.Custmise");
-		paint.color = Color.blue;
+		Game.Run("tap CarSelect.Custmise", "tap CarSelect.BodyPaint", "tap Colour2/Button.onClick");
+		Assert.Equal(Color.green, paint.color);
 		Game.Run("tap CarSelect.BacktoCustmiseWithoutApply");
-		Assert.Equal(Color.red, paint.color);
+		Assert.Equal((Color.red, Color.white), (paint.color, cs.materialScript.materials[1].color));
 		Assert.Equal(0f, PlayerPrefs.GetFloat("CamberF"));
 		Assert.Equal(0f, car.frontCamber);
 	}
@@ -134,17 +133,6 @@ public class GarageTests
 		Assert.Equal("1000", cs.Bus1_TourqueFillValue.text);
 		Assert.Equal(0.2f, cs.BrakeFill_Bar.fillAmount);
 		Assert.Same(cs.dull_button, cs.AccelationValue.GetComponentInParent<Image>().sprite);
-	}
-
-	[Fact]
-	public void PaintChosenForTheShownCarStaysOnApplyAndCancelRestoresIt()
-	{
-		Garage();
-		Color Paint(string car) => Game.Find(car).GetComponent<MeshRenderer>().material.color;
-		Game.Run("tap CarSelect.Custmise", "tap CarSelect.BodyPaint", "tap Colour1/Button.onClick", "tap CarSelect.Apply");
-		Assert.Equal(Color.red, Paint("Car0"));
-		Game.Run("tap CarSelect.Custmise", "tap CarSelect.BodyPaint", "tap Colour2/Button.onClick", "tap CarSelect.BacktoCustmiseWithoutApply");
-		Assert.Equal((Color.red, Color.white), (Paint("Car0"), Paint("Car1")));
 	}
 
 	[Fact]

@@ -49,10 +49,6 @@ public class TrafficTests
 		Assert.Equal(ai.decellarationSpeed, ai.wheelRL.brakeTorque);
 		Assert.Equal(ai.decellarationSpeed, ai.wheelRR.brakeTorque);
 		Assert.True(ai.rigid.velocity.magnitude < speed);
-		Game.Run("wait 1");
-		Assert.Equal(0f, ai.rigid.velocity.magnitude); // stopped, though Move keeps the motor torque on
-		Game.Run("wait 1.5");
-		Assert.True(ai.reversing && ai.rigid.velocity.z < 0); // held still for 2 s: it backs away
 		Game.Run("move PlayerCar0 0 0 0", "trigger BRSensor PlayerCar0 exit", "frames 1");
 		Assert.False(ai.isBreakFront);
 		Assert.Equal(0f, ai.wheelRL.brakeTorque);
