@@ -50,7 +50,7 @@ namespace UnityEngine
 		// moves along its heading; its velocity and each wheel's rpm follow that speed.
 		internal static void Drive()
 		{
-			foreach (var body in EngineLoop.AllObjects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody>()).Where(r => r != null && !r.isKinematic))
+			foreach (var body in Object.FindObjectsOfType<Rigidbody>().Where(r => !r.isKinematic))
 			{
 				Transform t = body.transform;
 				var wheels = body.GetComponentsInChildren<WheelCollider>();
