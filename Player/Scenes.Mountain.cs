@@ -162,8 +162,8 @@ public static partial class Scenes
 		var view = Add<CameraController>("ViewCamera");
 		view.gameObject.AddComponent<Camera>();
 		view.transform.position = new Vector3(0, 5, -10);
-		view.target = Obj("target", view.gameObject).transform;
-		view.target.localPosition = new Vector3(0, 0, 10);
+		view.target = Obj("target").transform;
+		view.target.position = new Vector3(0, 5, 0);
 		typeof(CameraController).GetField("_lerpRate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, 0.2f);
 		Add<InputManager>("InputManager");
 

@@ -28,8 +28,8 @@ public class CameraController : MonoBehaviour {
     	_xRotation = Mathf.Lerp(_xRotation,0,_lerpRate);
 		_yYRotation = Mathf.Lerp(_yYRotation,0,_lerpRate);
 
-    	transform.eulerAngles += new Vector3(0 , _xRotation ,0);
-    	// LookAt runs after the yaw change, so the camera always ends the frame facing target.
+    	transform.RotateAround(target.position, Vector3.up, _xRotation);
+    	// The yaw turns the camera round target, so LookAt keeps it and ends the frame facing target.
     	transform.LookAt(target);
     }
 	

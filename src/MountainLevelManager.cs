@@ -497,7 +497,8 @@ public class MountainLevelManager : MonoBehaviour
 				playerscript=FindObjectOfType<RCC_CarControllerV3>();
 				Player=GameObject.FindGameObjectWithTag("Player");
 			}
-			if (_DownFall || workerKilled) {
+			if ((_DownFall || workerKilled) && !_LevelChk) {
+				_LevelChk=true;
 				failCondition ();
 				Player.GetComponent<Rigidbody> ().isKinematic = true;
 			}
@@ -665,7 +666,7 @@ public class MountainLevelManager : MonoBehaviour
 		print("1"+GameObject.Find("RCCCamera").GetComponent<RCC_Camera>().cameraSwitchCount);
 		// Each failure type offers one continue. The first time sets its flag and opens the
 		// matching window. The next failure of that type goes straight to the fail box. Checks run
-		// in the order time, worker, damage, downhill.
+		// in the order time, worker, damage, downhill; a passenger or civilian kill has no continue.
 		if(TimeValue1<=0)
 		{
 			if(!TimeFail)
@@ -706,6 +707,8 @@ public class MountainLevelManager : MonoBehaviour
 			else
 				failCondition();
 		}
+		else
+			failCondition();
 	}
 
 	public void DonotContinue()

@@ -279,9 +279,10 @@ public class MountainTests
 		Assert.Equal(7.2f, cam.eulerAngles.y, 2);
 		Game.Run("frames 100");
 		Assert.Equal(20f, cam.eulerAngles.y, 1);
-		// Moved off the line of sight, the target is faced again within the frame.
+		// The camera went round the target as it turned; moved off the line of sight, the target is faced again within the frame.
+		Near(new Vector3(0, 5, 0) + Quaternion.Euler(0, 20, 0) * new Vector3(0, 0, -10), cam.position);
 		Game.Run("move target 10 5 -10");
-		Near(Vector3.right, cam.forward);
+		Near((new Vector3(10, 5, -10) - cam.position).normalized, cam.forward);
 	}
 
 	[Fact]
@@ -334,10 +335,15 @@ public class MountainTests
 	}
 
 	[Fact]
-	public void DeclinedContinueFails()
+	public void DeclinedContinueOrAPassengerKillFails()
 	{
 		var mm = Challenge(5);
 		Game.Run("wait 56", "tap MountainLevelManager.DonotContinue");
 		Assert.True(mm.FailBox2.activeSelf);
+		mm = Challenge(5);
+		mm.passengerKilled = true; // as the passengers' own scripts report it
+		Game.Run("frames 1");
+		Assert.True(mm.FailBox2.activeSelf && !mm.failContinue.Any(p => p.activeSelf));
+		Assert.Equal("Passenger Killed", mm.LevelFailText.text);
 	}
 }
