@@ -1145,8 +1145,7 @@ print("Cross");
 
 	}
 	/// <summary>
-	/// Car 2 torque fills to 0.52, 0.6 and 0.7. The values written to the stat key are shown as
-	/// they stand.
+	/// Car 2 torque fills to 0.52, 0.6 and 0.7, with stat values 48, 52 and 56.
 	/// </summary>
 	public void BUS2_TOURQUE()
 	{
@@ -1174,7 +1173,7 @@ print("Cross");
             PlayerPrefs.SetInt("Tcoins", PlayerPrefs.GetInt("Tcoins") - 1500);
             Bus2_TourqueFillValue.text = 1500.ToString();
             PlayerPrefs.SetInt("2TorqueShow" , int.Parse(Bus2_TourqueFillValue.text));
-            PlayerPrefs.SetInt("" + PlayerPrefs.GetInt("CarID") + "Torque", 49);
+            PlayerPrefs.SetInt("" + PlayerPrefs.GetInt("CarID") + "Torque", 56);
                 PlayerPrefs.SetFloat("Bus2_TourqueFill_Bar" , Bus2_TourqueFill_Bar.fillAmount);
             Bus2_TourqueFillValue_nextupdate.text = string.Empty;
             Bus2_TourqueFillValue.GetComponentInParent<Image>().sprite = dull_button;
@@ -1291,7 +1290,7 @@ print("Cross");
             PlayerPrefs.SetInt("Tcoins", PlayerPrefs.GetInt("Tcoins") - 1500);
             Bus3_TourqueFillValue.text = 1500.ToString();
             PlayerPrefs.SetInt("3TorqueShow" , int.Parse(Bus3_TourqueFillValue.text));
-            PlayerPrefs.SetInt("" + PlayerPrefs.GetInt("CarID") + "Torque", 49);
+            PlayerPrefs.SetInt("" + PlayerPrefs.GetInt("CarID") + "Torque", 56);
                 PlayerPrefs.SetFloat("Bus3_TourqueFill_Bar" , Bus3_TourqueFill_Bar.fillAmount);
             Bus3_TourqueFillValue_nextupdate.text = string.Empty;
             Bus3_TourqueFillValue.GetComponentInParent<Image>().sprite = dull_button;
@@ -1408,7 +1407,7 @@ print("Cross");
             PlayerPrefs.SetInt("Tcoins", PlayerPrefs.GetInt("Tcoins") - 1500);
             Bus4_TourqueFillValue.text = 1500.ToString();
             PlayerPrefs.SetInt("4TorqueShow" , int.Parse(Bus4_TourqueFillValue.text));
-            PlayerPrefs.SetInt("" + PlayerPrefs.GetInt("CarID") + "Torque", 49);
+            PlayerPrefs.SetInt("" + PlayerPrefs.GetInt("CarID") + "Torque", 56);
                 PlayerPrefs.SetFloat("Bus4_TourqueFill_Bar" , Bus4_TourqueFill_Bar.fillAmount);
             Bus4_TourqueFillValue_nextupdate.text = string.Empty;
             Bus4_TourqueFillValue.GetComponentInParent<Image>().sprite = dull_button;

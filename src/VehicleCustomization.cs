@@ -40,9 +40,8 @@ public class VehicleCustomization : MonoBehaviour {
 	public void SetFrontSuspensionTargetsBySlider(Slider slider){
 
 		RCC_Customization.SetFrontSuspensionsTargetPos(RCC_SceneManager.Instance.activePlayerVehicle, slider.value);
-        // The "SuspenFront" key is also written by SetFrontSuspensionDistancesBySlider, so
-        // whichever of the two runs last decides the saved value.
-        PlayerPrefs.SetFloat("SuspenFront", slider.value);
+        // Saved under its own key; "SuspenFront" holds the front distance that the levels restore.
+        PlayerPrefs.SetFloat("SuspenFrontTarget", slider.value);
     }
 
 	/// <summary>
@@ -52,8 +51,8 @@ public class VehicleCustomization : MonoBehaviour {
 	public void SetRearSuspensionTargetsBySlider(Slider slider){
 
 		RCC_Customization.SetRearSuspensionsTargetPos (RCC_SceneManager.Instance.activePlayerVehicle, slider.value);
-        // The "SuspenRear" key is shared with SetRearSuspensionDistancesBySlider in the same way.
-        PlayerPrefs.SetFloat("SuspenRear", slider.value);
+        // Saved under its own key, apart from the rear distance in "SuspenRear".
+        PlayerPrefs.SetFloat("SuspenRearTarget", slider.value);
     }
 
 	/// <summary>
@@ -74,7 +73,6 @@ public class VehicleCustomization : MonoBehaviour {
 	public void SetFrontSuspensionDistancesBySlider(Slider slider){
 
 		RCC_Customization.SetFrontSuspensionsDistances (RCC_SceneManager.Instance.activePlayerVehicle, slider.value);
-        // Same key as the front target setter, so the two overwrite each other.
         PlayerPrefs.SetFloat("SuspenFront", slider.value);
     }
 	
