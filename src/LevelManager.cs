@@ -177,7 +177,6 @@ public partial class LevelManager : MonoBehaviour
     public static int adscounter;
     int doubleV, carvalue;
     int rewardPoint;
-    [SerializeField]
     void Awake()
     {
         // Unity's overloaded == treats a destroyed object as null, so after a scene reload the

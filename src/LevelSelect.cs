@@ -273,6 +273,8 @@ public class LevelSelect : MonoBehaviour
     /// </summary>
     public void SetUnlockAllLevels()
     {
+        mainmenuSR.collectedStarsValueAR = 0;
+        mainmenuSR.collectedStarsValueCK = 0;
         temp1 = PlayerPrefs.GetInt("ArrivalLevelNum");
         for (int i = 0; i <= temp1; i++)
         {
@@ -504,6 +506,7 @@ public class LevelSelect : MonoBehaviour
         SetLevels();
         temp1 = PlayerPrefs.GetInt("ArrivalLevelNum");
         temp2 = PlayerPrefs.GetInt("CkPointLevelNum");
+        temp3 = PlayerPrefs.GetInt("ParkingLevelNum");
 
         if (mainmenuSR.HomeMode == MainMenu.MenuMode.Arrivial)
         {
@@ -679,31 +682,31 @@ public class LevelSelect : MonoBehaviour
         if (Social.localUser.authenticated && PlayerPrefs.GetInt("CkPointLevelNum") >= 4)
         {
 
-            Social.ReportProgress("ACHIEVEMENT_ID_3", 100.0f, (bool success) => {
+            Social.ReportProgress("ACHIEVEMENT_ID_4", 100.0f, (bool success) => {
             });
         }
         if (Social.localUser.authenticated && PlayerPrefs.GetInt("ArrivalLevelNum") >= 6)
         {
 
-            Social.ReportProgress("ACHIEVEMENT_ID_3", 100.0f, (bool success) => {
+            Social.ReportProgress("ACHIEVEMENT_ID_5", 100.0f, (bool success) => {
             });
         }
         if (Social.localUser.authenticated && PlayerPrefs.GetInt("CkPointLevelNum") >= 6)
         {
 
-            Social.ReportProgress("ACHIEVEMENT_ID_3", 100.0f, (bool success) => {
+            Social.ReportProgress("ACHIEVEMENT_ID_6", 100.0f, (bool success) => {
             });
         }
         if (Social.localUser.authenticated && PlayerPrefs.GetInt("ArrivalLevelNum") >= 10)
         {
 
-            Social.ReportProgress("ACHIEVEMENT_ID_3", 100.0f, (bool success) => {
+            Social.ReportProgress("ACHIEVEMENT_ID_7", 100.0f, (bool success) => {
             });
         }
         if (Social.localUser.authenticated && PlayerPrefs.GetInt("CkPointLevelNum") >= 10)
         {
 
-            Social.ReportProgress("ACHIEVEMENT_ID_3", 100.0f, (bool success) => {
+            Social.ReportProgress("ACHIEVEMENT_ID_8", 100.0f, (bool success) => {
             });
         }
     }

@@ -15,10 +15,10 @@ public class MinimapSR : MonoBehaviour
 
 	void Update ()
 	{
-		transform.position = new Vector3(playerCar.position.x + 50f, transform.position.y, playerCar.position.z + 50);
-		// Turning the map by the negative of the car's yaw keeps the car's forward direction
-		// pointing up on the minimap.
-		minimapUIObj.eulerAngles = new Vector3(0, 0, -playerCar.eulerAngles.y);
+		transform.position = new Vector3(playerCar.position.x, transform.position.y, playerCar.position.z);
+		// Turning the map by the car's yaw keeps the car's forward direction pointing up on the
+		// minimap.
+		minimapUIObj.eulerAngles = new Vector3(0, 0, playerCar.eulerAngles.y);
 
 	}
 }

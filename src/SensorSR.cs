@@ -7,6 +7,7 @@ using UnityEngine;
 public class SensorSR : MonoBehaviour
 {
 	public AICarScript aicarscript;
+	int obstacles;
 
 	void Start()
 	{
@@ -20,6 +21,7 @@ public class SensorSR : MonoBehaviour
 		//Detects for wall
 		if(!other.gameObject.CompareTag("road") && !other.gameObject.CompareTag("AI") && !other.gameObject.CompareTag("sensor") && transform.root.transform != other.transform.root.transform)
 		{
+			obstacles++;
 			if (gameObject.name == "BRSensor") 
 			{
 				aicarscript.isBreakFront = true;
@@ -57,12 +59,15 @@ public class SensorSR : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Uses the same filter as OnTriggerEnter so that each flag it raised is cleared here.
+	/// Uses the same filter as OnTriggerEnter so that each flag it raised is cleared here, once the
+	/// sensor has left every obstacle it entered.
 	/// </summary>
 	void OnTriggerExit(Collider other)
 	{
 		if(!other.gameObject.CompareTag("road") && !other.gameObject.CompareTag("AI") && !other.gameObject.CompareTag("sensor") && transform.root.transform != other.transform.root.transform)
 		{
+			if(--obstacles>0)
+				return;
 			if (gameObject.name == "BRSensor") 
 			{
 				aicarscript.isBreakFront = false;

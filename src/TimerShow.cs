@@ -81,7 +81,7 @@ public class TimerShow : MonoBehaviour
                 }
 
 
-                _text.text = string.Format("{0:00}:{1:00}", minutes, seconds);
+                _text.text = minuteszero + ":" + secondszero;
                 _text2.text = string.Format(":{0:00}", Mathf.Abs(miliseconds));
             }
 

@@ -177,10 +177,10 @@ public class CityLevelTests
 		Game.Run("move PlayerCar0 300 0 1010", "move PlayerCar0 300 0 1020", "move PlayerCar0 300 0 1030");
 		Assert.Equal("1800", lm.speedtxt.text);
 		Game.Run("wait 1");
-		Assert.Equal("02:58", Game.Get<TimerShow>()._text.text);
+		Assert.Equal("02:57", Game.Get<TimerShow>()._text.text); // 57.9 s left
 		var mini = car.GetComponentInChildren<MinimapSR>();
-		Assert.Equal(new Vector3(350, 100, 1080), mini.transform.position);
-		Assert.Equal(330f, mini.minimapUIObj.eulerAngles.z, 3);
+		Assert.Equal(new Vector3(300, 100, 1030), mini.transform.position);
+		Assert.Equal(30f, mini.minimapUIObj.eulerAngles.z, 3); // the car's heading points up
 		var map = Game.Get<mipmapopenScript>();
 		Game.Run("tap mipmapopenScript.FullMapActive true");
 		Assert.True(map.FullMapPanel.activeSelf && map.FullMapCamera.enabled);

@@ -300,7 +300,7 @@ namespace UnityEngine
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
-	public sealed class SerializeField : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	public sealed class HideInInspector : Attribute { }
 	public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 	public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
