@@ -356,7 +356,7 @@ public class MainMenu : MonoBehaviour
 			Texture2D texture = new Texture2D(1, 1);
 			WWW www = new WWW(GooglePlayGames.PlayGamesPlatform.Activate().GetUserImageUrl());
 			yield return www;
-			if (www != null && Social.localUser.authenticated)
+			if (www != null && string.IsNullOrEmpty(www.error) && Social.localUser.authenticated)
 			{
 				Debug.Log("Downloading12345...");
 				www.LoadImageIntoTexture(texture);
@@ -364,10 +364,12 @@ public class MainMenu : MonoBehaviour
 			else
 			{
 				Debug.Log("Downloading5555555...");
-
+				Destroy(texture);
+				texture = null;
 			}
-			// A new Texture2D is never null here. If nothing was loaded, the sprite is built from
-			// the 1x1 placeholder texture.
+			www.Dispose();
+			// The texture is null when the download failed, so a sprite is only built from a
+			// loaded picture.
 			if (texture != null)
 			{
 				image = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));

@@ -107,7 +107,7 @@ public class MusicPlaySR : MonoBehaviour
             {
                 if (MusicFolder != null)
                 {
-                        myClip = new WWW("file:///" + PlayerPrefs.GetString("path", MusicFolder.GetFiles()[0].FullName));
+                        myClip = new WWW("file:///" + PlayerPrefs.GetString("path"));
                         // Not 3D and not streamed. The clip may still be loading, which is why
                         // PlayMenu checks loadState before playing.
                         soundPlayer.clip = myClip.GetAudioClip(false, false);
@@ -128,7 +128,7 @@ public class MusicPlaySR : MonoBehaviour
         }
 
 
-        if (MusicFolder != null)
+        if (MusicFolder != null && MusicFolder.GetFiles().Length > 0)
         {
             // Takes the first file in the folder listing's order.
             myClip = new WWW("file:///" + MusicFolder.GetFiles()[0].FullName);

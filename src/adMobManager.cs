@@ -35,9 +35,9 @@ public class adMobManager : MonoBehaviour {
 	private int value;
 	public GameObject concentPromptObj;
 
-	public string rewadedads1;
-	public string rewadedads2;
-	public string rewadedads3;
+	public string rewadedads1 = "YOUR_REWARDED_AD_UNIT_ID_EARN";
+	public string rewadedads2 = "YOUR_REWARDED_AD_UNIT_ID_OFFROAD";
+	public string rewadedads3 = "YOUR_REWARDED_AD_UNIT_ID_EXPLORE";
 
 	private RewardBasedVideoAd rewardBasedVideo1;
 	private RewardBasedVideoAd rewardBasedVideo2;
@@ -200,15 +200,12 @@ public class adMobManager : MonoBehaviour {
 	public void RequestRewardBasedVideoEarn ()
 	{
 
-		// Overwrites any unit ID set in the inspector on every request.
-		rewadedads1 = "YOUR_REWARDED_AD_UNIT_ID_EARN";
 		rewardBasedVideo1.LoadAd (CreateAdRequest (), rewadedads1);
 	}
 
 	public void RequestRewardBasedVideoOffroad ()
 	{
 
-		rewadedads2 = "YOUR_REWARDED_AD_UNIT_ID_OFFROAD";
 		rewardBasedVideo2.LoadAd (CreateAdRequest (), rewadedads2);
 	}
 
@@ -216,8 +213,6 @@ public class adMobManager : MonoBehaviour {
 	public void RequestRewardBasedVideoExplore ()
 	{
 		
-		rewadedads3 = "YOUR_REWARDED_AD_UNIT_ID_EXPLORE";
-
 		rewardBasedVideo3.LoadAd (CreateAdRequest (), rewadedads3);
 	}
 
@@ -238,6 +233,7 @@ public class adMobManager : MonoBehaviour {
 			if (interstitialPlay.IsLoaded ()) {
 				interstitialPlay.Show ();
 			} else {
+				interstitialPlay.Destroy ();
 				RequestPlayInterStital ();
 
 			}
@@ -246,6 +242,9 @@ public class adMobManager : MonoBehaviour {
 	}
 	public void RquestInterAdPlay ()
 	{
+		if (interstitialPlay != null) {
+			interstitialPlay.Destroy ();
+		}
 		RequestPlayInterStital ();
 	}
 

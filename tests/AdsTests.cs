@@ -66,7 +66,8 @@ public class AdsTests
 		Game.Run("frames 1");
 		Game.Load("Home");
 		Game.Run("frames 2");
-		Assert.Contains("AdMob rewarded video shown: YOUR_REWARDED_AD_UNIT_ID_OFFROAD", Game.Run("tap adMobManager.ShowRewardBasedVideoOffroad"));
+		Game.Get<adMobManager>().rewadedads2 = "OFFROAD_UNIT"; // a unit set in the inspector is the one requested
+		Assert.Contains("AdMob rewarded video shown: OFFROAD_UNIT", Game.Run("tap adMobManager.RequestRewardBasedVideoOffroad", "tap adMobManager.ShowRewardBasedVideoOffroad"));
 		Assert.True(On("ModeMenuObj") && !On("MainMenuObj"));
 		Assert.Contains("AdMob rewarded video shown: YOUR_REWARDED_AD_UNIT_ID_EXPLORE", Game.Run("tap adMobManager.ShowRewardBasedVideoExplore", "frames 1"));
 		Assert.Equal("GarageScene", SceneManager.GetActiveScene().name);

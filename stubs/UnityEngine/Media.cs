@@ -63,7 +63,7 @@ namespace UnityEngine
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { name = texture.name };
 	}
 
-	public class WWW : YieldInstruction
+	public class WWW : YieldInstruction, IDisposable
 	{
 		readonly string path;
 		readonly byte[] bytes;
@@ -75,6 +75,9 @@ namespace UnityEngine
 			if (!Path.IsPathRooted(path)) path = "/" + path;
 			if (File.Exists(path)) bytes = File.ReadAllBytes(path);
 		}
+
+		public string error => bytes == null ? "cannot load " + path : null;
+		public void Dispose() { }
 
 		public AudioClip GetAudioClip(bool threeD, bool stream) => new AudioClip
 		{
