@@ -42,7 +42,7 @@ public class InvAttachmentPoint : MonoBehaviour
 			if (mPrefab != null)
 			{
 				Transform t = transform;
-				mChild = (GameObject)Instantiate(mPrefab, t.position, t.rotation);
+				mChild = Instantiate(mPrefab, t.position, t.rotation);
 				Transform ct = mChild.transform;
 				ct.parent = t;
 				// After parenting, resetting the local values places the item exactly on the point

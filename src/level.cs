@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using System.Collections;
 using System.Collections.Generic;
-using System;
 
 public class level : MonoBehaviour
 {
@@ -20,13 +19,6 @@ public class level : MonoBehaviour
     public static level _level;
     public UISprite transparent;
     public UILabel coinValue;
-
-    static Action<bool> adm;
-    static Action<bool> adn;
-    static Action<bool> ado;
-    static Action<bool> adp;
-    static Action<bool> adq;
-    static Action<bool> adr;
 
     // Use this for initialization
     void Start()
