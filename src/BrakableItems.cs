@@ -2,13 +2,13 @@ using UnityEngine;
 
 public partial class BrakableItems : MonoBehaviour {
 
-	Rigidbody carObj;
+	Rigidbody itemBody;
 	bool iscolling;
-	Vector3 carPosition;
+	Vector3 startPosition;
 	// Use this for initialization
 	void Start () {
-		carObj = GetComponent<Rigidbody>();
-		carPosition = transform.position;
+		itemBody = GetComponent<Rigidbody>();
+		startPosition = transform.position;
 		
 	}
 
@@ -38,7 +38,7 @@ public partial class BrakableItems : MonoBehaviour {
 
 	public void Reposition(){
 
-		transform.position = carPosition;
+		transform.position = startPosition;
 		gameObject.SetActive(true);
 		iscolling = false;
 

@@ -8,12 +8,12 @@ public class CameraController : MonoBehaviour {
 	[Range(0,1)]
 	private float _lerpRate;
 	private float _xRotation;
-	private float _yYRotation;
+	private float _yRotation;
 
 	private void Rotate(float xMovement ,float yMovement){
 		
 		_xRotation += xMovement;
-		_yYRotation += yMovement;
+		_yRotation += yMovement;
 	}
 	private void Start()
 	{
@@ -26,7 +26,7 @@ public class CameraController : MonoBehaviour {
     	// Accumulated mouse input decays toward zero by _lerpRate each frame. A rate of 0 never
     	// decays; 1 drops it at once.
     	_xRotation = Mathf.Lerp(_xRotation,0,_lerpRate);
-		_yYRotation = Mathf.Lerp(_yYRotation,0,_lerpRate);
+		_yRotation = Mathf.Lerp(_yRotation,0,_lerpRate);
 
     	transform.RotateAround(target.position, Vector3.up, _xRotation);
     	// The yaw turns the camera round target, so LookAt keeps it and ends the frame facing target.

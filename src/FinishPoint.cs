@@ -17,9 +17,9 @@ public class FinishPoint : MonoBehaviour
 
     }
 
-    private void OnTriggerEnter(Collider c)
+    private void OnTriggerEnter(Collider other)
     {
-        if (c.gameObject.CompareTag("wheel"))
+        if (other.gameObject.CompareTag("wheel"))
         {
             // Counts wheels currently inside the trigger: up on enter, down on exit.
             MountainLevelManager._levelManagerInstance.FinishPointwheelCount++;
@@ -28,9 +28,9 @@ public class FinishPoint : MonoBehaviour
 
     }
 
-    private void OnTriggerExit(Collider c)
+    private void OnTriggerExit(Collider other)
     {
-        if (c.gameObject.CompareTag("wheel"))
+        if (other.gameObject.CompareTag("wheel"))
         {
             MountainLevelManager._levelManagerInstance.FinishPointwheelCount--;
         }

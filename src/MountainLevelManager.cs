@@ -165,7 +165,7 @@ public class MountainLevelManager : MonoBehaviour
 	public PauseScript pauseSRObj;
 
 	float t;
-	int Val;
+	int comfortValue;
 	int carno;
 	float t1, t2, t3;
 	string minl, min, secl, sec;
@@ -539,7 +539,7 @@ public class MountainLevelManager : MonoBehaviour
 		PlayerPrefs.SetInt("Mission",PlayerPrefs.GetInt("Mission")+1);
 		// Stars and time bonus both depend on the slot and SELECTED_BUS. For a bus value outside 1
 		// to 3, the time bonus keeps its previous value, which is 0 on the first completion.
-		if(_Completein_1TimeSlot==true)
+		if(_Completein_1TimeSlot)
 		{
 			StarValue=3;
 			if(PlayerPrefs.GetInt("SELECTED_BUS")==1)
@@ -555,7 +555,7 @@ public class MountainLevelManager : MonoBehaviour
 				TimeBonusValue=50;
 			}
 		}
-		else if(_Completein_2TimeSlot==true)
+		else if(_Completein_2TimeSlot)
 		{
 			StarValue=2;
 			if(PlayerPrefs.GetInt("SELECTED_BUS")==1)
@@ -571,7 +571,7 @@ public class MountainLevelManager : MonoBehaviour
 				TimeBonusValue=25;
 			}
 		}
-		else if(_Completein_3TimeSlot==true)
+		else if(_Completein_3TimeSlot)
 		{
 			StarValue=1;
 			if(PlayerPrefs.GetInt("SELECTED_BUS")==1)
@@ -609,17 +609,17 @@ public class MountainLevelManager : MonoBehaviour
 			// The comfort bonus is remaining health times 100, 200 or 300 for buses 1 to 3,
 			// truncated. At fill 0.75 on bus 2 it is 150. Level 1 with 3 stars then totals 500 +
 			// 150 + 35 = 685.
-			Val=(int)(helthbar.fillAmount*100);
+			comfortValue=(int)(helthbar.fillAmount*100);
 		}
 		else if(PlayerPrefs.GetInt("SELECTED_BUS")==2)
 		{
-			Val=(int)(helthbar.fillAmount*200);
+			comfortValue=(int)(helthbar.fillAmount*200);
 		}
 		else if(PlayerPrefs.GetInt("SELECTED_BUS")==3)
 		{
-			Val=(int)(helthbar.fillAmount*300);
+			comfortValue=(int)(helthbar.fillAmount*300);
 		}
-		PassengerComfertBonus=Val;
+		PassengerComfertBonus=comfortValue;
 		TotalBonus=levelRewardValue+PassengerComfertBonus+TimeBonusValue;
 	}
 

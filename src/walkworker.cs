@@ -10,9 +10,9 @@ public class walkworker : MonoBehaviour {
 	void Update () {
 	
 	}
-    void OnTriggerEnter(Collider c)
+    void OnTriggerEnter(Collider other)
     {
-        if (c.gameObject.CompareTag("autocol"))
+        if (other.gameObject.CompareTag("autocol"))
         {
             // Fires on every entry by an "autocol" collider, moving the worker along the
             // "workerpath" route over 6 seconds and then calling Out on this object.
