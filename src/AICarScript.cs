@@ -39,7 +39,7 @@ public partial class AICarScript : MonoBehaviour {
 	/// Counts sensor rays that hit a non-road object this step. While it is nonzero, AvoidSteer
 	/// replaces waypoint steering.
 	/// </summary>
-	int flag = 0;
+	int obstacleHits = 0;
 
 	public float waitToReverse = 2f;
 	public float reverFor = 1.5f;
@@ -95,11 +95,11 @@ public partial class AICarScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// GetSteer runs only if the previous step's Sensors found nothing. Sensors then resets flag
+	/// GetSteer runs only if the previous step's Sensors found nothing. Sensors then resets obstacleHits
 	/// and may overwrite the steer angle through AvoidSteer.
 	/// </summary>
 	void FixedUpdate() {
-		if (flag == 0) {
+		if (obstacleHits == 0) {
 			GetSteer ();
 		}
 		Move ();
@@ -166,7 +166,7 @@ public partial class AICarScript : MonoBehaviour {
 
 	public void Sensors() {
 		
-		flag = 0;
+		obstacleHits = 0;
 		float avoidSensitivity = 0;
 
 
@@ -182,7 +182,7 @@ public partial class AICarScript : MonoBehaviour {
 		if (Physics.Raycast (new Vector3(position.x,position.y +0.1f,position.z), transform.forward, out hit, sensorLength,layerMask)) {
 			if(isBreakFront){
 				if (hit.transform.tag != "road") {
-					flag++;
+					obstacleHits++;
 					if (!reversing) {
 						wheelRL.brakeTorque = decellarationSpeed;
 						wheelRR.brakeTorque = decellarationSpeed;
@@ -206,7 +206,7 @@ public partial class AICarScript : MonoBehaviour {
 		// for the angled one. The left-offset rays mirror this with positive values.
 		if (Physics.Raycast (position, transform.forward, out hit, sensorLength,layerMask)) {
 			if (hit.transform.tag != "road") {
-				flag++;
+				obstacleHits++;
 				avoidSensitivity-=1;
 				isfrontSTRTsensor = true;
 				Debug.DrawLine (position, hit.point, Color.white);
@@ -218,7 +218,7 @@ public partial class AICarScript : MonoBehaviour {
 		// position is still the right-offset point from the straight ray above.
 		if (Physics.Raycast (position, right, out hit, sensorLength,layerMask)) {
 			if (hit.transform.tag != "road") {
-				flag++;
+				obstacleHits++;
 				avoidSensitivity-=0.5f;
 				isfrontstRTANsensor = true;
 				Debug.DrawLine (position, hit.point, Color.white);
@@ -233,7 +233,7 @@ public partial class AICarScript : MonoBehaviour {
 
 		if (Physics.Raycast (position, transform.forward, out hit, sensorLength,layerMask)) {
 			if (hit.transform.tag != "road") {
-				flag++;
+				obstacleHits++;
 				avoidSensitivity+=1;
 				isfrontSTLtsensor = true;
 				Debug.DrawLine (position, hit.point, Color.white);
@@ -244,7 +244,7 @@ public partial class AICarScript : MonoBehaviour {
 		}
 		if (Physics.Raycast (position, left, out hit, sensorLength,layerMask)) {
 			if (hit.transform.tag != "road") {
-				flag++;
+				obstacleHits++;
 				avoidSensitivity+=0.5f;
 				isfrontstLFANsensor = true;
 				Debug.DrawLine (position, hit.point, Color.white);
@@ -260,7 +260,7 @@ public partial class AICarScript : MonoBehaviour {
 			// Ray to the car's right, from its centre, length sidewaySensorLength: a hit subtracts
 			// 0.5.
 			if (hit.transform.tag != "road") {
-				flag++;
+				obstacleHits++;
 				avoidSensitivity-=0.5f;
 				isLestside = true;
 				Debug.DrawLine (transform.position, hit.point, Color.white);
@@ -272,7 +272,7 @@ public partial class AICarScript : MonoBehaviour {
 		// Ray to the car's left: a hit adds 0.5.
 		if (Physics.Raycast (transform.position, -transform.right, out hit, sidewaySensorLength,layerMask)) {
 			if (hit.transform.tag != "road") {
-				flag++;
+				obstacleHits++;
 				avoidSensitivity+=0.5f;
 				isrightside = true;
 				Debug.DrawLine (transform.position, hit.point, Color.white);
@@ -286,7 +286,7 @@ public partial class AICarScript : MonoBehaviour {
 		position += transform.forward * frontSensorStartPoint;
 
 		// Runs when hits cancelled out, e.g. both straight rays (+1 and -1). It picks a side from
-		// the sign of the hit normal's world x. It does not add to flag, so it steers only if
+		// the sign of the hit normal's world x. It does not add to obstacleHits, so it steers only if
 		// another ray counted.
 		if (avoidSensitivity == 0) {
 			if (Physics.Raycast (position, transform.forward, out hit, sensorLength,layerMask)) {
@@ -349,7 +349,7 @@ public partial class AICarScript : MonoBehaviour {
 		//	AvoidSteer
 
 
-		if (flag != 0) {
+		if (obstacleHits != 0) {
 			AvoidSteer (avoidSensitivity);
 		} 
 	}

@@ -228,17 +228,17 @@ public class MusicPlaySR : MonoBehaviour
     {
         // The stored name is the last '/' segment, so "/sdcard/Music/song.mp3" gives "song.mp3". A
         // path ending in '/' gives an empty name.
-        string[] EnteredPassword = PlayerPrefs.GetString("path").Split(new char[] { '/' });
+        string[] pathSegments = PlayerPrefs.GetString("path").Split(new char[] { '/' });
 
-        string[] Scoreid = PlayerPrefs.GetString("path").Split(new char[] { ',' });
+        string[] commaParts = PlayerPrefs.GetString("path").Split(new char[] { ',' });
 
-        for (int i = 0; i < EnteredPassword.Length; i++)
+        for (int i = 0; i < pathSegments.Length; i++)
 
         {
 
         }
-        Debug.Log("name:" + EnteredPassword.Length);
-        PlayerPrefs.SetString("MusicName", EnteredPassword[EnteredPassword.Length - 1]);
+        Debug.Log("name:" + pathSegments.Length);
+        PlayerPrefs.SetString("MusicName", pathSegments[pathSegments.Length - 1]);
 
     }
 

@@ -10,9 +10,9 @@ public class Permission_Adder : MonoBehaviour {
 	private bool permissionAskedOnce;
 	public GameObject permissionInterface;
 	public Text debugText;
-	private bool esGiven;
-	private bool pcGiven;
-	private bool isLocation;
+	private bool esPending;
+	private bool pcPending;
+	private bool locationPending;
 	public Button okBTN;
 
 	public  static  bool isFirstTimeLoading;
@@ -57,7 +57,7 @@ public class Permission_Adder : MonoBehaviour {
 		else
 		{
 			// Marks the storage request as pending, not granted.
-			esGiven = true;
+			esPending = true;
 			debugText.text = "getting WRITE_EXTERNAL permission";
 
 			UniAndroidPermission.RequestPermission(AndroidPermission.WRITE_EXTERNAL_STORAGE, OnAllow, OnDeny, OnDenyAndNeverAskAgain);
@@ -77,7 +77,7 @@ public class Permission_Adder : MonoBehaviour {
 		}
 		else
 		{
-			pcGiven = true;
+			pcPending = true;
 			debugText.text = "getting CALL_PHONE permission";
 
 			UniAndroidPermission.RequestPermission(AndroidPermission.CALL_PHONE, OnAllow, OnDeny, OnDenyAndNeverAskAgain);
@@ -96,7 +96,7 @@ public class Permission_Adder : MonoBehaviour {
 		}
 		else
 		{
-			isLocation = true;
+			locationPending = true;
 			debugText.text = "getting CALL_PHONE permission";
 
 			UniAndroidPermission.RequestPermission(AndroidPermission.ACCESS_FINE_LOCATION, OnAllow, OnDeny, OnDenyAndNeverAskAgain);
@@ -112,21 +112,21 @@ public class Permission_Adder : MonoBehaviour {
 	{
 		debugText.text = "WRITE_EXTERNAL_STORAGE is permitted NOW!!";
 
-		if (esGiven)
+		if (esPending)
 		{
 			Invoke("RequestPermissionCP", 0.5f);
-			esGiven = false;
+			esPending = false;
 		}
 
-		if (pcGiven)
+		if (pcPending)
 		{
 			Invoke("RequestPermissionLocationLP", 0.5f);
-			pcGiven = false;
+			pcPending = false;
 		}
 
-		if (isLocation)
+		if (locationPending)
 		{
-			isLocation = false;
+			locationPending = false;
 			Invoke("SkipGivingPermissions", 0.5f);
 		}
 	}
@@ -135,20 +135,20 @@ public class Permission_Adder : MonoBehaviour {
 	{
 		debugText.text = "WRITE_EXTERNAL_STORAGE is NOT permitted...";
 
-		if (esGiven)
+		if (esPending)
 		{
 			Invoke("RequestPermissionCP",0.5f);
-			esGiven = false;
+			esPending = false;
 		}
 
-		if (pcGiven)
+		if (pcPending)
 		{
 			Invoke("RequestPermissionLocationLP",0.5f);
-			pcGiven = false;
+			pcPending = false;
 		}
-		if (isLocation)
+		if (locationPending)
 		{
-			isLocation = false;
+			locationPending = false;
 			Invoke("SkipGivingPermissions", 0.5f);
 		}
 	}
