@@ -422,10 +422,10 @@ public Sprite dull_button;
                 carsAnimation [ID].SetBool ("closedoor", false);
             }
 
-            for (int Aj = 0; Aj < carsAnimation.Length; Aj++) {
-                if(Aj != ID ) {
-                    carsAnimation [Aj].SetBool ("opendoor", false);
-                    carsAnimation [Aj].SetBool ("closedoor", true);
+            for (int i = 0; i < carsAnimation.Length; i++) {
+                if(i != ID ) {
+                    carsAnimation [i].SetBool ("opendoor", false);
+                    carsAnimation [i].SetBool ("closedoor", true);
                 }
             }
         }
@@ -438,9 +438,9 @@ public Sprite dull_button;
 
             // Here the other cars only get "closedoor" set. Their "opendoor" bool is left as it
             // was.
-            for (int Aj = 0; Aj < carsAnimation.Length; Aj++) {
-                if(Aj != ID ) {
-                    carsAnimation [Aj].SetBool ("closedoor", true);
+            for (int i = 0; i < carsAnimation.Length; i++) {
+                if(i != ID ) {
+                    carsAnimation [i].SetBool ("closedoor", true);
                 }
             }
         }
@@ -551,10 +551,10 @@ public Sprite dull_button;
                 carsAnimation [ID].SetBool ("closedoor", false);
             }
 
-            for (int Aj = 0; Aj < carsAnimation.Length; Aj++) {
-                if(Aj != ID ) {
-                    carsAnimation [Aj].SetBool ("opendoor", false);
-                    carsAnimation [Aj].SetBool ("closedoor", true);
+            for (int i = 0; i < carsAnimation.Length; i++) {
+                if(i != ID ) {
+                    carsAnimation [i].SetBool ("opendoor", false);
+                    carsAnimation [i].SetBool ("closedoor", true);
                 }
             }
         }
@@ -564,9 +564,9 @@ public Sprite dull_button;
                 carsAnimation [ID].SetBool ("closedoor", false);
             }
 
-            for (int Aj = 0; Aj < carsAnimation.Length; Aj++) {
-                if(Aj != ID ) {
-                    carsAnimation [Aj].SetBool ("closedoor", true);
+            for (int i = 0; i < carsAnimation.Length; i++) {
+                if(i != ID ) {
+                    carsAnimation [i].SetBool ("closedoor", true);
                 }
             }
         }

@@ -22,7 +22,7 @@ public class EquipItems : MonoBehaviour
 			// Adds an InvEquipment when the object has none.
 			if (equipment == null) equipment = gameObject.AddComponent<InvEquipment>();
 			// Random.Range with ints leaves out the maximum, so quality is 0 to 11.
-			int quality = 12;
+			int qualityLevels = 12;
 
 			for (int i = 0, imax = itemIDs.Length; i < imax; ++i)
 			{
@@ -32,7 +32,7 @@ public class EquipItems : MonoBehaviour
 				if (item != null)
 				{
 					InvGameItem gi = new InvGameItem(id, item);
-					gi.quality = (InvGameItem.Quality)Random.Range(0, quality);
+					gi.quality = (InvGameItem.Quality)Random.Range(0, qualityLevels);
 					gi.itemLevel = NGUITools.RandomRange(item.minItemLevel, item.maxItemLevel);
 					equipment.Equip(gi);
 

@@ -20,7 +20,7 @@ public class EquipRandomItem : MonoBehaviour
 		if (items.Count == 0) return;
 
 		// Random.Range with ints leaves out the maximum, so quality is 0 to 11.
-		int quality = 12;
+		int qualityLevels = 12;
 
 		// Pick a random item
 		int randomIndex = Random.Range(0, items.Count);
@@ -28,7 +28,7 @@ public class EquipRandomItem : MonoBehaviour
 
 		// Randomize its stats
 		InvGameItem gi = new InvGameItem(randomIndex, item);
-		gi.quality = (InvGameItem.Quality)Random.Range(0, quality);
+		gi.quality = (InvGameItem.Quality)Random.Range(0, qualityLevels);
 		gi.itemLevel = NGUITools.RandomRange(item.minItemLevel, item.maxItemLevel);
 
 		// Equip the item

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ExitControl : MonoBehaviour {
 
-	private int val;
+	private int exitSpriteNo;
 	public GameObject exitbox;
 	// Use this for initialization
 	void Start () {
@@ -24,25 +24,25 @@ public class ExitControl : MonoBehaviour {
         
 		print ("exit");
 		
-		// Integer Random.Range excludes the upper bound, so val is 1 to 4.
-		val = Random.Range(1, 5);
-		if (val == 1)
+		// Integer Random.Range excludes the upper bound, so exitSpriteNo is 1 to 4.
+		exitSpriteNo = Random.Range(1, 5);
+		if (exitSpriteNo == 1)
 		{
 			exitbox.GetComponent<UIButton> ().normalSprite = "1e";
 		}
-		else if (val == 2)
+		else if (exitSpriteNo == 2)
 		{
 			exitbox.GetComponent<UIButton> ().normalSprite = "2e";
 		}
-		else if (val == 3)
+		else if (exitSpriteNo == 3)
 		{
 			exitbox.GetComponent<UIButton> ().normalSprite = "3e";
 		}
-		else if (val == 4)
+		else if (exitSpriteNo == 4)
 		{
 			exitbox.GetComponent<UIButton> ().normalSprite = "4e";
 		}
-		else if (val == 5)
+		else if (exitSpriteNo == 5)
 		{
 			exitbox.GetComponent<UIButton> ().normalSprite = "5e";
 		}

@@ -507,13 +507,13 @@ public partial class LevelManager : MonoBehaviour
         }
         finishlineObj = FindObjectOfType<FinishLine>();
 
-        int A = PlayerPrefs.GetInt("ArrivalLevelNum");
-        int B = PlayerPrefs.GetInt("CkPointLevelNum");
-        int C = PlayerPrefs.GetInt("ParkingLevelNum");
+        int arrivalLevelCount = PlayerPrefs.GetInt("ArrivalLevelNum");
+        int checkpointLevelCount = PlayerPrefs.GetInt("CkPointLevelNum");
+        int parkingLevelCount = PlayerPrefs.GetInt("ParkingLevelNum");
         StarCtr = 0;
         // StarCtr counts levels with exactly 3 stars across all three modes. Level indices run
         // from 0 up to the stored level count minus one, and missing keys read as 0.
-        for (int a = 0; a < A; a++)
+        for (int a = 0; a < arrivalLevelCount; a++)
         {
             if (PlayerPrefs.GetInt("LevelStarAR" + a) == 3)
             {
@@ -522,7 +522,7 @@ public partial class LevelManager : MonoBehaviour
         }
 
 
-        for (int a = 0; a < B; a++)
+        for (int a = 0; a < checkpointLevelCount; a++)
         {
             if (PlayerPrefs.GetInt("LevelStarCK" + a) == 3)
             {
@@ -530,7 +530,7 @@ public partial class LevelManager : MonoBehaviour
             }
         }
 
-        for (int a = 0; a < C; a++)
+        for (int a = 0; a < parkingLevelCount; a++)
         {
             if (PlayerPrefs.GetInt("LevelStarPK" + a) == 3)
             {

@@ -24,7 +24,7 @@ public class RegisterMyGameObj : MonoBehaviour {
 			// Needs an Image on this object. Without one, GetComponent throws and the catch below
 			// logs it.
 			GreedyGameAgent.Instance.registerGameObject(gameObject, defaultTexture, unitId,
-				(unitId1, brandedTexture, ff) =>
+				(registeredUnitId, brandedTexture, isBranded) =>
 				{
 
 					// A null or default texture counts as no campaign, so the image is hidden and

@@ -32,7 +32,7 @@ public class adMobManager : MonoBehaviour {
 		Deny
 
 	}
-	private int value;
+	private int storedConsent;
 	public GameObject concentPromptObj;
 
 	public string rewadedads1 = "YOUR_REWARDED_AD_UNIT_ID_EARN";
@@ -68,7 +68,7 @@ public class adMobManager : MonoBehaviour {
 
 		// GetInt returns 0 when the key is missing, so a missing key and a stored 0 both show the
 		// consent prompt.
-		value = PlayerPrefs.GetInt ("myconcent");
+		storedConsent = PlayerPrefs.GetInt ("myconcent");
 
 		if (!PlayerPrefs.HasKey ("myconcent")) {
 			if (concentPromptObj != null) {
@@ -82,7 +82,7 @@ public class adMobManager : MonoBehaviour {
 
 		// Stored 0 or 1 gives npa "0". Any other value, such as 2 after a deny, gives npa "1",
 		// which requests non-personalized ads.
-		if (value == 0 || value == 1) {
+		if (storedConsent == 0 || storedConsent == 1) {
 			consent = "0";
 		} else {
 			consent = "1";
